@@ -12,13 +12,6 @@ public class PersistentStore
     public void Save() { throw new System.NotImplementedException(); }
 }
 
-public static class EncryptedPlayerPrefs
-{
-    public static string[] keys;
-    public static int GetInt(string key) { throw new System.NotImplementedException(); }
-    public static void SetInt(string key, int value) { throw new System.NotImplementedException(); }
-    public static void DeleteKey(string key) { throw new System.NotImplementedException(); }
-}
 
 public class levelInfo : MonoBehaviour
 {
@@ -89,7 +82,4 @@ public class CarControl
 
 public class Car_Cameras_Switch { }
 
-public class VehicleCamera : MonoBehaviour
-{
-    public Transform target;
-}
+

@@ -40,6 +40,20 @@ public class OpenIABTest : MonoBehaviour
     public void purchaseCountry() { throw new System.NotImplementedException(); }
 }
 
+using UnityEngine;
+public static class EncryptedPlayerPrefs
+{
+    public static string[] keys;
+    public static int GetInt(string key) { throw new System.NotImplementedException(); }
+    public static void SetInt(string key, int value) { throw new System.NotImplementedException(); }
+    public static void DeleteKey(string key) { throw new System.NotImplementedException(); }
+}
+
+public class VehicleCamera : MonoBehaviour
+{
+    public Transform target;
+}
+
 // Namespace anchor: `using Facebook;` / `using Facebook.MiniJSON;` need the namespaces to exist; in a
 // separately compiled stand-in assembly a namespace exists only if it contains a type.
 namespace Facebook.MiniJSON
