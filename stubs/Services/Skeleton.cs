@@ -40,7 +40,6 @@ public class OpenIABTest : MonoBehaviour
     public void purchaseCountry() { throw new System.NotImplementedException(); }
 }
 
-using UnityEngine;
 public static class EncryptedPlayerPrefs
 {
     public static string[] keys;
