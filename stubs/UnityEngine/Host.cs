@@ -1,7 +1,8 @@
 // Stand-in for the Unity engine: the host's side (what the Unity player does around the scripts).
-// CONTRACT SKELETON: names and signatures are fixed; bodies are to be written.
+// The names and signatures below are a fixed contract that the other stand-ins, the tests and the example use.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace UnityEngine
 {
@@ -24,30 +25,79 @@ namespace UnityEngine
         public static event Action Resetting;
 
         /// <summary>Clears everything: objects, PlayerPrefs, Time, Input, settings (Screen 1024x768, dpi 132, platform OSXEditor, reachability NotReachable, quality names empty), Resources, Log, LoadedLevels, scene ("" index 0).</summary>
-        public static void Reset() { throw new NotImplementedException(); }
+        public static void Reset()
+        {
+            Engine.Clear();
+            PlayerPrefs.DeleteAll();
+            Time.Reset();
+            Input.Reset();
+            Screen.width = 1024; Screen.height = 768; Screen.dpi = 132;
+            Application.platform = RuntimePlatform.OSXEditor;
+            Application.internetReachability = NetworkReachability.NotReachable;
+            QualitySettings.Reset();
+            Resources.assets.Clear();
+            Log.Clear();
+            LoadedLevels.Clear();
+            BuildScene = null;
+            QuitRequested = false;
+            Application.SetLevel("", 0);
+            if (Resetting != null) Resetting();
+        }
 
         /// <summary>Sets the current scene as if Unity had loaded it (loadedLevelName, loadedLevel, timeSinceLevelLoad 0).</summary>
-        public static void StartScene(string name, int index = 0) { throw new NotImplementedException(); }
+        public static void StartScene(string name, int index = 0)
+        {
+            Engine.levelIndex[name] = index;
+            Application.SetLevel(name, index);
+        }
 
         /// <summary>Runs one frame of dt unscaled seconds (Time.deltaTime = dt * timeScale).</summary>
-        public static void Frame(float dt = 0.02f) { throw new NotImplementedException(); }
+        public static void Frame(float dt = 0.02f) { Engine.Frame(dt); }
 
         /// <summary>Runs frames of dt until the given unscaled seconds have passed.</summary>
-        public static void Run(float seconds, float dt = 0.02f) { throw new NotImplementedException(); }
+        public static void Run(float seconds, float dt = 0.02f)
+        {
+            for (double t = 0; t < seconds - 1e-6; t += dt) Engine.Frame(dt);
+        }
 
         /// <summary>Registers an asset for Resources.Load(name).</summary>
-        public static void Register(string name, Object asset) { throw new NotImplementedException(); }
+        public static void Register(string name, Object asset)
+        {
+            GameObject go = asset as GameObject;
+            if (go != null) Engine.MarkAsset(go);
+            Resources.assets[name] = asset;
+        }
 
         /// <summary>Pointer: moves it (Input.mousePosition, screen pixels).</summary>
-        public static void MoveMouse(Vector3 position) { throw new NotImplementedException(); }
+        public static void MoveMouse(Vector3 position) { Input.mousePosition = position; }
         /// <summary>Pointer: presses button 0 at position; GetMouseButtonDown is true in the next frame only, GetMouseButton until release.</summary>
-        public static void MouseDown(Vector3 position) { throw new NotImplementedException(); }
+        public static void MouseDown(Vector3 position) { Input.clicks.Enqueue(new KeyValuePair<bool, Vector3>(true, position)); }
         /// <summary>Pointer: releases button 0 at position; GetMouseButtonUp is true in the next frame only.</summary>
-        public static void MouseUp(Vector3 position) { throw new NotImplementedException(); }
+        public static void MouseUp(Vector3 position) { Input.clicks.Enqueue(new KeyValuePair<bool, Vector3>(false, position)); }
         /// <summary>Touches held from the next frame on (empty array: none).</summary>
-        public static void SetTouches(params Vector2[] positions) { throw new NotImplementedException(); }
+        public static void SetTouches(params Vector2[] positions) { Input.touches = positions.Select(p => new Touch { position = p }).ToArray(); }
         /// <summary>A key pressed for the next frame (GetKeyDown(KeyCode) and GetKeyDown(name)).</summary>
-        public static void PressKey(KeyCode key) { throw new NotImplementedException(); }
-        public static void PressKey(string name) { throw new NotImplementedException(); }
+        public static void PressKey(KeyCode key) { PressKey(key.ToString()); }
+        public static void PressKey(string name) { Input.keysNext.Add(name.ToLowerInvariant()); }
+
+        /// <summary>Set by Application.Quit (which only logs otherwise).</summary>
+        public static bool QuitRequested;
+
+        /// <summary>The application goes to the background (true) or comes back (false): OnApplicationPause on every active script.</summary>
+        public static void Pause(bool paused)
+        {
+            foreach (GameObject g in Engine.Live().Where(g => g.activeInHierarchy).ToArray())
+                foreach (Component c in g.components.ToArray())
+                    if (c is MonoBehaviour && c.awoken) Engine.Call(c, "OnApplicationPause", paused);
+        }
+
+        internal static void RaiseTick() { if (Tick != null) Tick(); }
+
+        /// <summary>One log line: to Log and standard output.</summary>
+        internal static void Write(string line)
+        {
+            Log.Add(line);
+            Console.WriteLine(line);
+        }
     }
 }

@@ -1,0 +1,101 @@
+// Stand-in for the Unity engine: WWW (real HTTP through HttpClient) and what the device or OS does (movies, Social UI, the Android bridge), logged.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Net.Http;
+using System.Threading.Tasks;
+
+namespace UnityEngine
+{
+	/// <summary>An HTTP GET (or POST of a form) started at once as a task; isDone when it ended. HttpClient honours HTTP_PROXY.</summary>
+	public sealed class WWW
+	{
+		static readonly HttpClient client = new HttpClient { Timeout = TimeSpan.FromSeconds(30) };
+		readonly Task task;
+		string body, failure;
+
+		public WWW(string url) : this(url, null) { }
+		public WWW(string url, WWWForm form)
+		{
+			this.url = url;
+			Host.Write("WWW: " + (form == null ? "GET " : "POST ") + url);
+			task = Fetch(url, form);
+		}
+
+		async Task Fetch(string url, WWWForm form)
+		{
+			try
+			{
+				HttpResponseMessage r = form == null ? await client.GetAsync(url) : await client.PostAsync(url, new FormUrlEncodedContent(form.fields));
+				body = await r.Content.ReadAsStringAsync();
+				if (!r.IsSuccessStatusCode) failure = (int)r.StatusCode + " " + r.ReasonPhrase;
+			}
+			catch (Exception e) { failure = e.Message; body = ""; }
+		}
+
+		public string url { get; private set; }
+		public bool isDone { get { return task.IsCompleted; } }
+		/// <summary>The failure (null on success); null while not done.</summary>
+		public string error { get { return isDone ? failure : null; } }
+		/// <summary>The response body ("" while not done).</summary>
+		public string text { get { return isDone ? body ?? "" : ""; } }
+	}
+
+	public sealed class WWWForm
+	{
+		internal readonly List<KeyValuePair<string, string>> fields = new List<KeyValuePair<string, string>>();
+		public void AddField(string fieldName, string value) { fields.Add(new KeyValuePair<string, string>(fieldName, value)); }
+	}
+
+	public enum FullScreenMovieControlMode { Full = 0, Minimal = 1, CancelOnInput = 2, Hidden = 3 }
+	public enum FullScreenMovieScalingMode { None = 0, AspectFit = 1, AspectFill = 2, Fill = 3 }
+
+	public sealed class Handheld
+	{
+		public static bool PlayFullScreenMovie(string path, Color bgColor, FullScreenMovieControlMode controlMode)
+		{
+			return PlayFullScreenMovie(path, bgColor, controlMode, FullScreenMovieScalingMode.AspectFit);
+		}
+		public static bool PlayFullScreenMovie(string path, Color bgColor, FullScreenMovieControlMode controlMode, FullScreenMovieScalingMode scalingMode)
+		{
+			Host.Write("Handheld.PlayFullScreenMovie(" + path + ", " + controlMode + ", " + scalingMode + ")");
+			return true;
+		}
+	}
+
+	public static class Social
+	{
+		public static void ShowLeaderboardUI() { Host.Write("Social.ShowLeaderboardUI()"); }
+		public static void ShowAchievementsUI() { Host.Write("Social.ShowAchievementsUI()"); }
+	}
+
+	/// <summary>A Java object on the device: calls are logged with the class, method and arguments.</summary>
+	public class AndroidJavaObject : IDisposable
+	{
+		protected readonly string className;
+		public AndroidJavaObject(string className, params object[] args) { this.className = className; }
+
+		public void Call(string methodName, params object[] args) { Log("Call", methodName, args); }
+		public void Dispose() { }
+
+		protected void Log(string kind, string method, object[] args)
+		{
+			Host.Write("Android: " + className + "." + method + "(" + string.Join(", ", (args ?? new object[0]).Select(a => a == null ? "null" : a.ToString())) + ") [" + kind + "]");
+		}
+		public override string ToString() { return className; }
+	}
+
+	public class AndroidJavaClass : AndroidJavaObject
+	{
+		public AndroidJavaClass(string className) : base(className) { }
+		public void CallStatic(string methodName, params object[] args) { Log("CallStatic", methodName, args); }
+		/// <summary>A new AndroidJavaObject for object types ("class.field"), the default otherwise.</summary>
+		public FieldType GetStatic<FieldType>(string fieldName)
+		{
+			Log("GetStatic", fieldName, null);
+			if (typeof(AndroidJavaObject).IsAssignableFrom(typeof(FieldType)))
+				return (FieldType)(object)new AndroidJavaObject(className + "." + fieldName);
+			return default(FieldType);
+		}
+	}
+}
