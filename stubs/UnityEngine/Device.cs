@@ -7,7 +7,7 @@ using System.Threading.Tasks;
 
 namespace UnityEngine
 {
-	/// <summary>An HTTP GET (or POST of a form) started at once as a task; isDone when it ended. HttpClient honours HTTP_PROXY.</summary>
+	/// <summary>An HTTP GET (or POST of a form) started at once as a task; isDone when it ended. HttpClient honours HTTP_PROXY; no request leaves this machine.</summary>
 	public sealed class WWW
 	{
 		static readonly HttpClient client = new HttpClient { Timeout = TimeSpan.FromSeconds(30) };
@@ -26,6 +26,9 @@ namespace UnityEngine
 		{
 			try
 			{
+				// Loopback only: straight to a server on this machine, or through a proxy on it (HTTP_PROXY).
+				Uri u = new Uri(url);
+				if (!(HttpClient.DefaultProxy.GetProxy(u) ?? u).IsLoopback) { failure = "Cannot connect: only this machine is reachable (set HTTP_PROXY to a local server)"; body = ""; return; }
 				HttpResponseMessage r = form == null ? await client.GetAsync(url) : await client.PostAsync(url, new FormUrlEncodedContent(form.fields));
 				body = await r.Content.ReadAsStringAsync();
 				if (!r.IsSuccessStatusCode) failure = (int)r.StatusCode + " " + r.ReasonPhrase;

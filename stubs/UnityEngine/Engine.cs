@@ -14,7 +14,7 @@ namespace UnityEngine
 		static readonly List<Object> toDestroy = new List<Object>();
 		internal static readonly List<Invocation> invokes = new List<Invocation>();
 		internal static readonly List<Coroutine> coroutines = new List<Coroutine>();
-		static readonly Dictionary<string, MethodInfo[]> methods = new Dictionary<string, MethodInfo[]>();
+		static readonly Dictionary<(Type, string), MethodInfo[]> methods = new Dictionary<(Type, string), MethodInfo[]>();
 		static readonly Dictionary<string, Type> types = new Dictionary<string, Type>();
 		internal static readonly Dictionary<string, int> levelIndex = new Dictionary<string, int>();
 		static bool loadPending;
@@ -49,20 +49,19 @@ namespace UnityEngine
 		internal static void Report(string where, Exception e)
 		{
 			Host.Write("Exception in " + where + ": " + e.GetType().Name + ": " + e.Message);
-			Console.WriteLine(e.StackTrace);
+			Console.WriteLine(string.Join("\n", (e.StackTrace ?? "").Split('\n').Take(3)));
 		}
 
 		internal static MethodInfo Find(Type type, string name, bool withArg)
 		{
-			string key = type.FullName + ":" + name;
 			MethodInfo[] found;
-			if (!methods.TryGetValue(key, out found))
+			if (!methods.TryGetValue((type, name), out found))
 			{
 				List<MethodInfo> list = new List<MethodInfo>();
 				for (Type t = type; t != null && t != typeof(Component); t = t.BaseType)
 					list.AddRange(t.GetMethods(BindingFlags.DeclaredOnly | BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
 						.Where(m => m.Name == name && m.GetParameters().Length <= 1 && !m.IsGenericMethodDefinition));
-				methods[key] = found = list.ToArray();
+				methods[(type, name)] = found = list.ToArray();
 			}
 			return found.FirstOrDefault(m => m.GetParameters().Length == (withArg ? 1 : 0)) ?? found.FirstOrDefault();
 		}
