@@ -12,10 +12,12 @@ namespace UnityEngine
         /// <summary>Every line logged by Debug.Log, print and the device/OS stand-ins, in order.</summary>
         public static readonly List<string> Log = new List<string>();
 
-        /// <summary>Scenes asked for by Application.LoadLevel/LoadLevelAsync, in order (names; an index as its number).</summary>
+        /// <summary>Scenes asked for by Application.LoadLevel/LoadLevelAsync, in order (names; an index as its number), recorded when the load takes effect at the end of the frame.</summary>
         public static readonly List<string> LoadedLevels = new List<string>();
 
-        /// <summary>Called after a level load took effect (old scene destroyed), with the new scene's name and index, so that the host can build it.</summary>
+        /// <summary>Called after a level load took effect (old scene destroyed), with the new scene's name and index, so that the host can build it.
+        /// A name or index not paired before by StartScene comes as the index's number / -1; the callback may call StartScene to name the scene.
+        /// What it builds wakes (Awake, OnEnable) at the next frame's start, as a loaded scene.</summary>
         public static Action<string, int> BuildScene;
 
         /// <summary>Raised once a frame after the scripts' Update, before LateUpdate (Orthello tweens and input use it).</summary>
@@ -24,7 +26,7 @@ namespace UnityEngine
         /// <summary>Raised by Reset, so that stand-ins with static state clear it.</summary>
         public static event Action Resetting;
 
-        /// <summary>Clears everything: objects, PlayerPrefs, Time, Input, settings (Screen 1024x768, dpi 132, platform OSXEditor, reachability NotReachable, quality names empty), Resources, Log, LoadedLevels, scene ("" index 0).</summary>
+        /// <summary>Clears everything: objects, PlayerPrefs, Time, Input, settings (Screen 1024x768, dpi 132, platform OSXEditor, reachability NotReachable, quality names empty), Resources, Log, LoadedLevels, scene ("" index 0), BuildScene, QuitRequested. Live objects test as destroyed afterwards. Then raises Resetting.</summary>
         public static void Reset()
         {
             Engine.Clear();
@@ -44,14 +46,16 @@ namespace UnityEngine
             if (Resetting != null) Resetting();
         }
 
-        /// <summary>Sets the current scene as if Unity had loaded it (loadedLevelName, loadedLevel, timeSinceLevelLoad 0).</summary>
+        /// <summary>Sets the current scene as if Unity had loaded it (loadedLevelName, loadedLevel, timeSinceLevelLoad 0) and pairs the name with the index for later loads.</summary>
         public static void StartScene(string name, int index = 0)
         {
             Engine.levelIndex[name] = index;
             Application.SetLevel(name, index);
         }
 
-        /// <summary>Runs one frame of dt unscaled seconds (Time.deltaTime = dt * timeScale).</summary>
+        /// <summary>Runs one frame of dt unscaled seconds (Time.deltaTime = dt * timeScale). Order: input for this frame; Awake/OnEnable of objects
+        /// built outside a frame; Start; FixedUpdate per fixedDeltaTime of scaled time; Update; Invoke; coroutines; Tick; LateUpdate; OnGUI;
+        /// Destroy; level load (then BuildScene). An exception in a script is logged ("Exception in Type.Method: ...") and the frame goes on.</summary>
         public static void Frame(float dt = 0.02f) { Engine.Frame(dt); }
 
         /// <summary>Runs frames of dt until the given unscaled seconds have passed.</summary>
@@ -60,7 +64,7 @@ namespace UnityEngine
             for (double t = 0; t < seconds - 1e-6; t += dt) Engine.Frame(dt);
         }
 
-        /// <summary>Registers an asset for Resources.Load(name).</summary>
+        /// <summary>Registers an asset for Resources.Load(name); a GameObject leaves the scene and becomes a prefab (no messages; Instantiate clones it into the scene).</summary>
         public static void Register(string name, Object asset)
         {
             GameObject go = asset as GameObject;
@@ -72,7 +76,8 @@ namespace UnityEngine
         public static void MoveMouse(Vector3 position) { Input.mousePosition = position; }
         /// <summary>Pointer: presses button 0 at position; GetMouseButtonDown is true in the next frame only, GetMouseButton until release.</summary>
         public static void MouseDown(Vector3 position) { Input.clicks.Enqueue(new KeyValuePair<bool, Vector3>(true, position)); }
-        /// <summary>Pointer: releases button 0 at position; GetMouseButtonUp is true in the next frame only.</summary>
+        /// <summary>Pointer: releases button 0 at position; GetMouseButtonUp is true in the next frame only.
+        /// Button changes queue up and apply one a frame, so a press and a release given together show in two frames.</summary>
         public static void MouseUp(Vector3 position) { Input.clicks.Enqueue(new KeyValuePair<bool, Vector3>(false, position)); }
         /// <summary>Touches held from the next frame on (empty array: none).</summary>
         public static void SetTouches(params Vector2[] positions) { Input.touches = positions.Select(p => new Touch { position = p }).ToArray(); }
