@@ -493,6 +493,7 @@ public class Manager_CS : MonoBehaviour
         }
 		
 		bodlog.SwitchWeapon(lInfo.Weapons[curWeapon]);
+		PlayerPrefs.SetInt("nAliens", GameObject.FindGameObjectsWithTag("alien").Length);
 		
         lInfo.WeaponsSP[curWeapon].visible = false;
 		
