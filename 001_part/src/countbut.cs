@@ -474,6 +474,7 @@ private void CheckCountryPurchases()
 	private void openPopUp()
 	{
 		openIABObj.purchaseCountry();
+		CheckCountryPurchases();
 	}
 	void SaveEncryptedAchievement(string val)
 	{
