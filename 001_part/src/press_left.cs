@@ -38,10 +38,8 @@ public class press_left : MonoBehaviour {
 		gc = GameObject.Find("mail").GetComponent<OTSprite>();
 		lb = GameObject.Find("vid").GetComponent<OTSprite>();
 		
-		// poy1 comes from lb and poy2 from gc, but the tweens below move gc by poy1 and lb by
-		// poy2.
-		poy1 = lb.position.y;
-		poy2 = gc.position.y;
+		poy1 = gc.position.y;
+		poy2 = lb.position.y;
 
 		if(!this.GetComponent(typeof(AudioSource))){this.gameObject.AddComponent<AudioSource>();}
 		
