@@ -82,9 +82,7 @@ public class buttonScript : MonoBehaviour {
 		oMusic = GameObject.Find("Main Camera").audio.volume;
 		if(isMusic){
 			if(PlayerPrefs.GetInt("mMusic",0) == 1){
-				// The saved flag is cleared here even though music is silenced, so the stored
-				// state no longer says muted after this scene loads.
-				PlayerPrefs.SetInt("mMusic",0);
+				PlayerPrefs.SetInt("mMusic",1);
 				GameObject.Find("Main Camera").audio.volume = 0;
 				
 				if(GameObject.Find("Stage_Jordan_g")){
