@@ -160,7 +160,7 @@ public class buttonScript : MonoBehaviour {
 	
 	/// <summary>
 	/// Handles return from the full-screen movie: the intro achievement is granted only if more
-	/// than 49 seconds passed on MainMenu, or at once on MainMenuBuy.
+	/// than 49 seconds passed on MainMenu, or at once on MainMenuBUY.
 	/// </summary>
 	void OnApplicationPause(bool pauseStatus) {
 		if(pauseStatus == false){
@@ -173,7 +173,7 @@ public class buttonScript : MonoBehaviour {
 			
 			GameCenterSingleton gc = GameCenterSingleton.Instance;
 			Debug.Log(Time.realtimeSinceStartup-taime);
-			 if((Time.realtimeSinceStartup-taime > 49 && Application.loadedLevelName == "MainMenu") || (Application.loadedLevelName == "MainMenuBuy")){
+			 if((Time.realtimeSinceStartup-taime > 49 && Application.loadedLevelName == "MainMenu") || (Application.loadedLevelName == "MainMenuBUY")){
 					PlayerPrefs.SetFloat("intro",100.0f);
 					if(gc.IsUserAuthenticated()){if(!gc.IsAchievementComplete("intro")){gc.ReportAchievementProgress("intro", 100.0f);}}
 			 }
