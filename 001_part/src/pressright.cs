@@ -74,8 +74,8 @@ this.GetComponent<OTSprite>().onInput=OnInput;
 		vd =GameObject.Find("LB").GetComponent<OTSprite>();
 		tw =GameObject.Find("tw").GetComponent<OTSprite>();
 	      if(!this.GetComponent(typeof(AudioSource))){this.gameObject.AddComponent<AudioSource>();}
-		  // Mutes this button's sounds when the "mMusic" setting is 1.
-		  if(PlayerPrefs.GetInt("mMusic",0)==1){this.audio.volume=0.0f;}
+		  // Mutes this button's sounds when the "mSFX" setting is 1.
+		  if(PlayerPrefs.GetInt("mSFX",0)==1){this.audio.volume=0.0f;}
 	
 		      
 		
