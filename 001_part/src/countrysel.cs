@@ -47,7 +47,7 @@ public class countrysel : MonoBehaviour {
 		// Looping sources keep playing. Only one-shot sounds are muted, apart from the two named
 		// objects.
 		if(!audio.loop)
-		if(audio.transform.name != "Main Camerfa" && audio.transform.name != "amb")
+		if(audio.transform.name != "Main Camera" && audio.transform.name != "amb")
           {
               
               audio.volume = 0f;
