@@ -172,7 +172,7 @@ public class pressPauser : MonoBehaviour {
 					string levelCode = "HIGH_SCORE_" + (PlayerPrefs.GetInt ("stage_sel")+1) + "_" + PlayerPrefs.GetInt ("curlev");
 					AndroidJavaClass alassAct = new AndroidJavaClass("com.mivirix.iab.IAB");
 					alassAct.CallStatic("showTweet", "Check out my score in Level "+levelSel+": "+GameObject.Find ("Manager").GetComponent<Manager_CS>().getPoints().ToString () +
-						" (Best: " + PlayerPrefs.GetInt(levelCode, 0).ToString() +
+						" (Best: " + localPersStore.GetInt(levelCode).ToString() +
 						"). Play ShibShib War now!");
 				}
 				
