@@ -318,7 +318,7 @@ public class pressPauser : MonoBehaviour {
 						
 						PlayerPrefs.SetString ("emp", "emptySceneLoading3");
 						
-						PlayerPrefs.SetString("tolev","levelselect");
+						PlayerPrefs.SetString("tolev","levelSelect");
 						
 						Application.LoadLevel("emptyScene");
 						
