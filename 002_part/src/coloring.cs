@@ -20,9 +20,9 @@ public class coloring : MonoBehaviour
 		
 		
 		car = GameObject.FindGameObjectsWithTag ("Car_Color");
-		// Indices 0–8 are red, green, blue, black, gray, cyan, magenta, white and yellow. An unset
-		// key reads 0, giving red, and any other value gives black.
-		int a = PlayerPrefs.GetInt ("Car_color");
+		// Color_picker writes 1–9 for red, green, blue, black, gray, cyan, magenta, white and
+		// yellow (0–8 here). An unset key, or any other value, gives black.
+		int a = PlayerPrefs.GetInt ("Car_color") - 1;
 		
 		if ((a == 0)) {
 			
