@@ -82,9 +82,7 @@ public class buttonScript : MonoBehaviour {
 		oMusic = GameObject.Find("Main Camera").audio.volume;
 		if(isMusic){
 			if(PlayerPrefs.GetInt("mMusic",0) == 1){
-				// The saved flag is cleared here even though music is silenced, so the stored
-				// state no longer says muted after this scene loads.
-				PlayerPrefs.SetInt("mMusic",0);
+				PlayerPrefs.SetInt("mMusic",1);
 				GameObject.Find("Main Camera").audio.volume = 0;
 				
 				if(GameObject.Find("Stage_Jordan_g")){
@@ -162,7 +160,7 @@ public class buttonScript : MonoBehaviour {
 	
 	/// <summary>
 	/// Handles return from the full-screen movie: the intro achievement is granted only if more
-	/// than 49 seconds passed on MainMenu, or at once on MainMenuBuy.
+	/// than 49 seconds passed on MainMenu, or at once on MainMenuBUY.
 	/// </summary>
 	void OnApplicationPause(bool pauseStatus) {
 		if(pauseStatus == false){
@@ -175,7 +173,7 @@ public class buttonScript : MonoBehaviour {
 			
 			GameCenterSingleton gc = GameCenterSingleton.Instance;
 			Debug.Log(Time.realtimeSinceStartup-taime);
-			 if((Time.realtimeSinceStartup-taime > 49 && Application.loadedLevelName == "MainMenu") || (Application.loadedLevelName == "MainMenuBuy")){
+			 if((Time.realtimeSinceStartup-taime > 49 && Application.loadedLevelName == "MainMenu") || (Application.loadedLevelName == "MainMenuBUY")){
 					PlayerPrefs.SetFloat("intro",100.0f);
 					if(gc.IsUserAuthenticated()){if(!gc.IsAchievementComplete("intro")){gc.ReportAchievementProgress("intro", 100.0f);}}
 			 }
