@@ -1,0 +1,46 @@
+// Replacement for NGUI (only what the scripts call), written from its callers: sprite, label and grid widgets.
+using System.Collections.Generic;
+using UnityEngine;
+
+public class UISprite : MonoBehaviour
+{
+	public Color color { get; set; } = Color.white;
+	/// <summary>The atlas sprite shown (atlases are scene data).</summary>
+	public string spriteName { get; set; } = "";
+	/// <summary>Sizes the widget to its sprite's pixels; there are no atlas pixel sizes here, so the size stays.</summary>
+	public void MakePixelPerfect() { }
+}
+
+public class UILabel : MonoBehaviour
+{
+	public string text { get; set; } = "";
+}
+
+/// <summary>Lays its children out in a grid: columns of cellWidth, rows of cellHeight downwards from the grid's origin
+/// (one column unless columns is more than 1), in child order or by name when sorted.</summary>
+public class UIGrid : MonoBehaviour
+{
+	/// <summary>Lays the children out on the next frame (children destroyed this frame are gone by then).</summary>
+	public bool repositionNow;
+	public bool sorted;
+	public float cellWidth = 200f;
+	public float cellHeight = 200f;
+	public int columns = 1;
+	bool due;
+
+	void Update()
+	{
+		if (due) { due = false; Reposition(); }
+		else if (repositionNow) { repositionNow = false; due = true; }
+	}
+
+	void Reposition()
+	{
+		List<Transform> cells = new List<Transform>();
+		foreach (Transform t in transform) if (t.gameObject.activeSelf) cells.Add(t);
+		if (sorted) cells.Sort((a, b) => string.CompareOrdinal(a.name, b.name));
+		int n = columns > 1 ? columns : 1;
+		for (int i = 0; i < cells.Count; i++)
+			cells[i].localPosition = new Vector3(i % n * cellWidth, -(i / n) * cellHeight, cells[i].localPosition.z);
+	}
+}
