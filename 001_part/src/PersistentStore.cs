@@ -6,7 +6,7 @@ using System.IO;
 /// The game's own saved data, kept apart from PlayerPrefs: one store per name, held in a plain
 /// key=value text file named after the store, under the user's local application data (or the
 /// current folder when there is none), so that it lasts from run to run. The file is read when
-/// the store is first asked for; a store whose file is absent starts empty.
+/// the store is asked for and its file changed since; a store whose file is absent is empty.
 /// </summary>
 public class PersistentStore {
 
@@ -14,18 +14,28 @@ public class PersistentStore {
 
 	Dictionary<string, string> values = new Dictionary<string, string>();
 	string path;
+	DateTime loaded = DateTime.MinValue;
 
 	PersistentStore(string storeName)
 	{
 		path = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "PersistentStore", storeName + ".txt");
-		if (File.Exists(path))
+	}
+
+	/// <summary>Reads the file again when it changed since this store last read or wrote it (an absent file: empty).</summary>
+	void Load()
+	{
+		DateTime stamp = File.Exists(path) ? File.GetLastWriteTimeUtc(path) : DateTime.MinValue;
+		if (stamp == loaded)
+			return;
+		loaded = stamp;
+		values.Clear();
+		if (stamp == DateTime.MinValue)
+			return;
+		foreach (string line in File.ReadAllLines(path))
 		{
-			foreach (string line in File.ReadAllLines(path))
-			{
-				int eq = line.IndexOf('=');
-				if (eq > 0)
-					values[line.Substring(0, eq)] = line.Substring(eq + 1);
-			}
+			int eq = line.IndexOf('=');
+			if (eq > 0)
+				values[line.Substring(0, eq)] = line.Substring(eq + 1);
 		}
 	}
 
@@ -34,10 +44,7 @@ public class PersistentStore {
 		PersistentStore store;
 		if (!stores.TryGetValue(storeName, out store))
 			stores[storeName] = store = new PersistentStore(storeName);
-		// With its file deleted (say by a test) the store starts empty again; the callers save
-		// after every Set, so nothing unsaved is lost.
-		if (!File.Exists(store.path))
-			store.values.Clear();
+		store.Load();
 		return store;
 	}
 
@@ -68,5 +75,6 @@ public class PersistentStore {
 		foreach (KeyValuePair<string, string> kv in values)
 			lines.Add(kv.Key + "=" + kv.Value);
 		File.WriteAllLines(path, lines);
+		loaded = File.GetLastWriteTimeUtc(path);
 	}
 }

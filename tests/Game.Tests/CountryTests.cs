@@ -1,8 +1,6 @@
 using System;
-using System.Collections;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using UnityEngine;
 using Xunit;
 
@@ -21,7 +19,6 @@ public abstract class CountryTest : EngineTest
 		string dir = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "PersistentStore");
 		Directory.CreateDirectory(dir);
 		File.WriteAllLines(Path.Combine(dir, "shibshib.txt"), lines);
-		((IDictionary)typeof(PersistentStore).GetField("stores", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null)).Remove("shibshib");
 	}
 
 	// Press at x 512, move by dx, release (y 384: over the centred button; 700: off it).

@@ -8,7 +8,7 @@ using Xunit;
 
 public abstract class EngineTest : IDisposable
 {
-	static readonly string data = Path.Combine(Path.GetTempPath(), "game-tests-data");
+	static readonly string data = Path.Combine(Path.GetTempPath(), "game-tests-data-" + Environment.ProcessId);
 
 	static EngineTest()
 	{
