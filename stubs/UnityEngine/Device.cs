@@ -10,7 +10,6 @@ namespace UnityEngine
 	/// <summary>An HTTP GET (or POST of a form) started at once as a task; isDone when it ended. HttpClient honours HTTP_PROXY; no request leaves this machine.</summary>
 	public sealed class WWW
 	{
-		static readonly HttpClient client = new HttpClient { Timeout = TimeSpan.FromSeconds(30) };
 		readonly Task task;
 		string body, failure;
 
@@ -29,6 +28,8 @@ namespace UnityEngine
 				// Loopback only: straight to a server on this machine, or through a proxy on it (HTTP_PROXY).
 				Uri u = new Uri(url);
 				if (!(HttpClient.DefaultProxy.GetProxy(u) ?? u).IsLoopback) { failure = "Cannot connect: only this machine is reachable (set HTTP_PROXY to a local server)"; body = ""; return; }
+				// A client of its own: a client takes HttpClient.DefaultProxy at its first request, and the check above reads it now.
+				using HttpClient client = new HttpClient { Timeout = TimeSpan.FromSeconds(30) };
 				HttpResponseMessage r = form == null ? await client.GetAsync(url) : await client.PostAsync(url, new FormUrlEncodedContent(form.fields));
 				body = await r.Content.ReadAsStringAsync();
 				if (!r.IsSuccessStatusCode) failure = (int)r.StatusCode + " " + r.ReasonPhrase;
