@@ -193,8 +193,7 @@ namespace UnityEngine
 
 	public sealed class Random
 	{
-		/// <summary>The generator behind Range; a host may replace it with a seeded one.</summary>
-		public static System.Random generator = new System.Random();
+		static readonly System.Random generator = new System.Random();
 		/// <summary>A float in [min, max] (both ends included, as Unity).</summary>
 		public static float Range(float min, float max) { return min + (float)generator.NextDouble() * (max - min); }
 		/// <summary>An int in [min, max) (max excluded, as Unity); min when max &lt;= min.</summary>

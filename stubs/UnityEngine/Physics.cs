@@ -26,7 +26,6 @@ namespace UnityEngine
 		public Vector3 relativeTorque { get; set; }
 		public bool IsSleeping() { return sleeping; }
 		public void Sleep() { sleeping = true; }
-		public void WakeUp() { sleeping = false; }
 		public void AddRelativeTorque(Vector3 torque) { relativeTorque = relativeTorque + torque; sleeping = false; }
 	}
 

@@ -60,7 +60,7 @@ namespace UnityEngine
 	}
 
 	public enum RuntimePlatform { OSXEditor = 0, IPhonePlayer = 8, Android = 11 }
-	public enum NetworkReachability { NotReachable = 0, ReachableViaCarrierDataNetwork = 1, ReachableViaLocalAreaNetwork = 2 }
+	public enum NetworkReachability { NotReachable = 0, ReachableViaLocalAreaNetwork = 2 }
 
 	public sealed class Application
 	{
@@ -94,7 +94,7 @@ namespace UnityEngine
 		public static void Quit() { Host.QuitRequested = true; Host.Write("Application.Quit()"); }
 	}
 
-	public enum KeyCode { None = 0, Escape = 27, Space = 32, E = 101 }
+	public enum KeyCode { None = 0, Escape = 27 }
 
 	public struct Touch
 	{
@@ -155,7 +155,6 @@ namespace UnityEngine
 		public static int GetInt(string key) { return Get(key, 0); }
 		public static int GetInt(string key, int defaultValue) { return Get(key, defaultValue); }
 		public static void SetInt(string key, int value) { values[key] = value; }
-		public static float GetFloat(string key) { return Get(key, 0f); }
 		public static float GetFloat(string key, float defaultValue) { return Get(key, defaultValue); }
 		public static void SetFloat(string key, float value) { values[key] = value; }
 		public static string GetString(string key) { return Get(key, ""); }
@@ -163,8 +162,7 @@ namespace UnityEngine
 		public static void SetString(string key, string value) { values[key] = value; }
 		public static bool HasKey(string key) { return values.ContainsKey(key); }
 		public static void DeleteKey(string key) { values.Remove(key); }
-		public static void DeleteAll() { values.Clear(); }
-		public static void Save() { }
+		internal static void DeleteAll() { values.Clear(); }
 	}
 
 	public sealed class Resources

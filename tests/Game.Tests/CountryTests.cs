@@ -142,7 +142,7 @@ public class CountryTests : CountryTest
 			Application.LoadLevel("levelSelectBUY");
 			Host.Run(0.04f);
 		}
-		Assert.Equal(100f, PlayerPrefs.GetFloat("buy"));
+		Assert.Equal(100f, PlayerPrefs.GetFloat("buy", 0));
 		Assert.Single(Host.Log, l => l.Contains("ReportAchievementProgress(buy"));
 	}
 

@@ -132,7 +132,7 @@ public class MenuButtonTests : MenuTest
 		Host.Pause(true);
 		Host.Run(seconds, 1);
 		Host.Pause(false);
-		Assert.Equal(granted ? 100 : 0, PlayerPrefs.GetFloat("intro"));
+		Assert.Equal(granted ? 100 : 0, PlayerPrefs.GetFloat("intro", 0));
 		Assert.Equal(granted, GameCenterSingleton.Instance.IsAchievementComplete("intro"));
 	}
 
