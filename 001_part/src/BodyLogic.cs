@@ -19,9 +19,16 @@ public class BodyLogic : MonoBehaviour {
 
 	OTAnimatingSprite arm;
 	levelInfo.wepTypes loaded;
+	GameObject thrown;
 
 	void Start () {
 		arm = GameObject.Find("Arm").GetComponent<OTAnimatingSprite>();
+	}
+
+	// A thrown weapon leaves the scene once it has come to rest (Manager_CS waits for it to go).
+	void Update () {
+		if (thrown && (thrown.rigidbody.IsSleeping() || thrown.rigidbody.velocity.magnitude <= .1f))
+			Destroy(thrown);
 	}
 
 	public void SwitchWeapon(levelInfo.wepTypes weapon) {
@@ -41,8 +48,8 @@ public class BodyLogic : MonoBehaviour {
 		arm.animation = armEmpty;
 		arm.Play();
 		
-		GameObject w = Instantiate(weaponPrefabs[(int)loaded], arm.transform.position, Quaternion.identity) as GameObject;
-		w.rigidbody.velocity = pull * power;
+		thrown = Instantiate(weaponPrefabs[(int)loaded], arm.transform.position, Quaternion.identity) as GameObject;
+		thrown.rigidbody.velocity = pull * power;
 		
 		Manager_CS mgr = GameObject.Find("Manager").GetComponent<Manager_CS>();
 		mgr.didThrow = true;

@@ -65,7 +65,7 @@ public class LevelManagerTests : EngineTest
 		joy.position = new Vector2(-512, 384);
 		joy.size = new Vector2(100, 100);
 		joy.draggable = true;
-		alien = Make("Normal alien", typeof(assetScript));
+		alien = Make("Normal alien", typeof(assetScript), typeof(AudioSource));
 		alien.tag = "alien";
 		alien.GetComponent<assetScript>().explosionPrefab = Prefab("boom");
 		GameObject gui = Make("GUI");
@@ -95,7 +95,10 @@ public class LevelManagerTests : EngineTest
 	// The physics player: two hard knocks kill the alien.
 	void Kill() { for (int i = 0; i < 2; i++) alien.SendMessage("OnCollisionEnter", new Collision { impactForceSum = Vector3.one * 100 }); }
 
-	// With the intro done: pull the joystick at the screen's centre and let go; unless it flies on, the weapon lands and leaves.
+	// The physics player: the thrown weapon comes to rest.
+	static void Land() { GameObject.FindWithTag("weapon").rigidbody.velocity = Vector3.zero; }
+
+	// With the intro done: pull the joystick at the screen's centre and let go; unless it flies on, the weapon lands.
 	static void Throw(bool lands = true)
 	{
 		Host.MouseDown(V(512, 384));
@@ -105,7 +108,7 @@ public class LevelManagerTests : EngineTest
 		Host.MouseUp(V(412, 384));
 		Host.Frame();
 		Assert.Single(GameObject.FindGameObjectsWithTag("weapon"));
-		if (lands) UnityEngine.Object.Destroy(GameObject.FindWithTag("weapon"));
+		if (lands) Land();
 	}
 
 	// Press, hold, move and let go; gives the view's x before letting go.
@@ -263,6 +266,32 @@ public class LevelManagerTests : EngineTest
 		Assert.Empty(Host.LoadedLevels);
 	}
 
+	[Fact]
+	public void WeaponAtRestLeavesViewReturnsAliensTauntOrThrowerCheers()
+	{
+		Level(W.Normal, W.Bomb, W.Fire);
+		Make("Pink alien", typeof(assetScript), typeof(AudioSource)).tag = "alien";
+		AudioClip[] angry = Enumerable.Range(1, 5).Select(i => new AudioClip()).ToArray(), happy = { new AudioClip(), new AudioClip() };
+		for (int i = 0; i < 5; i++) Host.Register("angry" + (i + 1), angry[i]);
+		for (int i = 0; i < 2; i++) Host.Register("Happy" + (i + 1), happy[i]);
+		AudioSource thrower = GameObject.Find("JoyTest").audio;
+		Host.Run(3);
+		Throw();
+		Host.Frame();
+		Assert.Empty(GameObject.FindGameObjectsWithTag("weapon"));
+		Host.Run(3);
+		Assert.Contains(thrower.clip, angry);
+		Assert.True(alien.audio.isPlaying);
+		Assert.Equal(-512, OT.view.position.x, 1);
+		Assert.Equal(-1, OT.view.zoom, 3);
+		Throw(false);
+		Kill();
+		Land();
+		Host.Run(3);
+		Assert.Contains(thrower.clip, happy);
+		Assert.False(mgr.isEnd);
+	}
+
 	[Theory]
 	[InlineData(false, true)]
 	[InlineData(true, false)]
@@ -275,7 +304,7 @@ public class LevelManagerTests : EngineTest
 		Throw(!weaponFlies);
 		Host.Run(4);
 		Assert.False(mgr.isEnd);
-		if (weaponFlies) UnityEngine.Object.Destroy(GameObject.FindWithTag("weapon"));
+		if (weaponFlies) Land();
 		crate.velocity = Vector3.zero;
 		Host.Run(3);
 		Assert.True(GameObject.Find("FailedCompletion(Clone)"));
