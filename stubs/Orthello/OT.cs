@@ -32,8 +32,7 @@ public class OT
 		Host.Resetting += () => { current = null; wasHeld = wasTouch = false; OTTween.running.Clear(); };
 	}
 
-	// Tweens and animations run on Time.deltaTime (scaled): no caller sets Time.timeScale to anything but 1, so none relies on
-	// a tween running while the game is paused.
+	// Tweens and animations run on Time.deltaTime (scaled): while the game is paused (timeScale 0) they stand still.
 	static void Tick()
 	{
 		float dt = Time.deltaTime;

@@ -97,6 +97,12 @@ namespace UnityEngine
 	{
 		public Texture texture { get; set; }
 		public Rect pixelInset { get; set; }
+		/// <summary>Whether a screen point is on the texture: pixelInset, moved by the transform's position (a fraction of the screen).</summary>
+		public bool HitTest(Vector3 screenPosition)
+		{
+			Rect r = pixelInset;
+			return new Rect(transform.position.x * Screen.width + r.x, transform.position.y * Screen.height + r.y, r.width, r.height).Contains(screenPosition);
+		}
 	}
 
 	/// <summary>Animation: Play logs the clip name and remembers it.</summary>

@@ -82,6 +82,8 @@ public class LevelManagerTests : EngineTest
 		man.GetComponent<OTAnimatingSprite>().looping = false;
 		mgr.lose1 = anim(); mgr.lose2 = anim(); mgr.lose1loop = anim(); mgr.lose2loop = anim();
 		Make("pause button2", typeof(press_pause)).GetComponent<press_pause>().ss = Prefab("ss").transform;
+		Child(Make("Pauser"), "Pause Back");
+		Make("Back_Black-1", typeof(OTSprite)).GetComponent<OTSprite>().alpha = 0;
 		foreach (string n in new[] { "tutorial", "tutorial b", "tutorial f", "tutorial ic", "FailedCompletion" }) Prefab(n);
 		Prefab("Purchase_popUp").AddComponent<RectTransform>();
 		Host.Register("click5", new AudioClip());
@@ -123,6 +125,9 @@ public class LevelManagerTests : EngineTest
 		Host.Frame();
 		return x;
 	}
+
+	// A press where Manager_CS puts the pause button (18,691, 120 pixels at 1024x768), or beside it.
+	static void Press(float x = 60) { Host.MouseDown(V(x, 740)); Host.Frame(); Host.MouseUp(V(x, 740)); Host.Run(0.6f); }
 
 	static void DoubleTap() { for (int i = 0; i < 2; i++) { Host.MouseDown(V(200)); Host.MouseUp(V(200)); } Host.Run(0.1f); }
 
@@ -264,6 +269,33 @@ public class LevelManagerTests : EngineTest
 		Assert.Equal(Vector3.zero, GameObject.Find("winStuff").transform.localPosition);
 		Assert.Equal(1, Count("ss(Clone)"));
 		Assert.Empty(Host.LoadedLevels);
+		Press();
+		Assert.Equal(1, Time.timeScale);
+	}
+
+	[Fact]
+	public void PauseButtonBringsThePanelDownAndStopsTheGame()
+	{
+		Level(W.Normal, W.Bomb);
+		Host.Run(3);
+		Transform back = GameObject.Find("Pause Back").transform;
+		Press(300);
+		Assert.Equal(1, Time.timeScale);
+		Assert.Equal(Vector3.zero, back.localPosition);
+		Press();
+		Assert.Equal(-768, back.localPosition.y, 1);
+		Assert.Equal(0.5f, GameObject.Find("Back_Black-1").GetComponent<OTSprite>().alpha, 3);
+		Assert.Equal(0, Time.timeScale);
+		DoubleTap();
+		Host.Run(2.5f);
+		Assert.Equal(-1, OT.view.zoom, 3);
+		Host.MouseDown(V(512, 384));
+		Host.MoveMouse(V(412, 384));
+		Host.MouseUp(V(412, 384));
+		Host.Run(0.1f);
+		Assert.Empty(GameObject.FindGameObjectsWithTag("weapon"));
+		Press();
+		Assert.Equal(-768, back.localPosition.y, 1);
 	}
 
 	[Fact]

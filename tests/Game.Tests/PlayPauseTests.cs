@@ -5,18 +5,32 @@ public class PlayPauseTests : PlayTest
 {
 	static OTSprite Black() { return Make("Back_Black-1", typeof(OTSprite)).GetComponent<OTSprite>(); }
 
+	// The pause panel above the screen, and a press where Manager_CS put the pause button (18,691, 120 pixels): the game pauses.
+	static Transform Pause()
+	{
+		Transform back = Make("Pause Back").transform;
+		back.parent = Make("Pauser").transform;
+		back.localPosition = new Vector3(0, 768, 0);
+		Make("pause button2", typeof(press_pause));
+		Host.MouseDown(new Vector3(60, 740));
+		Host.Frame();
+		Host.MouseUp(new Vector3(60, 740));
+		Host.Run(0.6f);
+		return back;
+	}
+
 	static void LoadingScene() { Host.BuildScene = (n, i) => { if (n == "emptyScene") Make("loader", typeof(loadlev)); }; }
 
 	[Fact]
 	public void CloseResumesFadesTheBackdropAndSendsThePanelUp()
 	{
 		Level();
-		Transform back = Make("Pause Back").transform;
-		back.parent = Make("Pauser").transform;
 		OTSprite black = Black();
+		Transform back = Pause();
+		Assert.Equal(0, Time.timeScale);
+		Assert.Equal(0, back.localPosition.y, 1);
 		pressPauser p = Button("close", 0);
 		p.isClose = true;
-		Time.timeScale = 0;
 		Tap();
 		Host.Run(0.6f);
 		Assert.Equal(1, Time.timeScale);
@@ -38,8 +52,7 @@ public class PlayPauseTests : PlayTest
 		black.alpha = 0;
 		pressPauser p = Button("replay", 0);
 		p.isReplay = true;
-		Time.timeScale = 0;
-		Host.Frame();
+		Pause();
 		if (purchased) p.Purchased_replayScene(); else Tap(0);
 		Host.Frame();
 		Assert.Equal(new[] { "7" }, Host.LoadedLevels);
