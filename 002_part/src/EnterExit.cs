@@ -56,7 +56,10 @@ public class EnterExit : MonoBehaviour
 	//When exiting
 	public void GetOut()
 	{
-
+		Transform player = ((GameObject)Player).transform;
+		player.position = GetOutPosition.position;
+		VehicleCamera cameraScript = ((Component)vehicleCam.transform).GetComponent("VehicleCamera") as VehicleCamera;
+		cameraScript.target = player;
 	}
 
 	public void Main()

@@ -162,23 +162,27 @@ public class CarDriveTests : EngineTest
 	public void Action_gets_in_and_e_after_the_wait_gets_out()
 	{
 		VehicleCamera cam = Make("cam", typeof(VehicleCamera)).GetComponent<VehicleCamera>();
-		Transform target = Make("target").transform;
-		target.position = new Vector3(0, 0, 10);
+		Transform target = Make("target").transform, exit = Make("exit").transform, player = Make("player").transform;
+		player.tag = "Player";
+		exit.position = new Vector3(3, 0, 1);
 		EnterExit door = Add<EnterExit>("car");
 		door.vehicleCam = cam.gameObject;
 		door.vehicleCameraTarget = target;
+		door.GetOutPosition = exit;
 		Host.Frame();
 		door.StartCoroutine(door.Action());
 		Host.Frame();
-		Assert.Equal(new Vector3(0, 2, 4), cam.transform.position);
+		Assert.Equal(target, cam.target);
 		Host.PressKey("e");
 		Host.Frame();
-		cam.target = null;
+		Assert.Equal(target, cam.target);
 		Host.Run(1);
 		door.StartCoroutine(door.Action());
-		Assert.Null(cam.target);
+		Assert.Equal(Vector3.zero, player.position);
 		Host.PressKey("e");
 		Host.Frame();
+		Assert.Equal(exit.position, player.position);
+		Assert.Equal(player, cam.target);
 		door.StartCoroutine(door.Action());
 		Assert.Equal(target, cam.target);
 	}
