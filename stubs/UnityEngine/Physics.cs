@@ -57,6 +57,8 @@ namespace UnityEngine
 		public float suspensionDistance { get; set; } = 0.3f;
 		public float radius { get; set; } = 0.5f;
 		public float steerAngle { get; set; }
+		public float motorTorque { get; set; }
+		public float brakeTorque { get; set; }
 		public float rpm { get; set; }
 		public WheelHit? groundHit { get; set; }
 		public bool GetGroundHit(out WheelHit hit)

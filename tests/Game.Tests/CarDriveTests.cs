@@ -114,12 +114,35 @@ public class CarDriveTests : EngineTest
 		Assert.Equal("45", GameObject.Find("mph").GetComponent<Text>().text);
 	}
 
+	[Fact]
+	public void Touch_buttons_steer_drive_and_brake_the_car_while_held()
+	{
+		WheelCollider[] w = Car(out WheelAlignment2 a);
+		a.gameObject.AddComponent<Rigidbody>();
+		a.gameObject.AddComponent<CarControl>();
+		TouchInput t = Add<TouchInput>("touch");
+		Click(t, "OnLeftDown");
+		Same(Quaternion.Euler(0, -30, 0), a.Mesh_FL.rotation);
+		Same(Quaternion.Euler(0, -30, 0), a.Mesh_FR.rotation);
+		Click(t, "OnLeftUp");
+		Same(Quaternion.identity, a.Mesh_FL.rotation);
+		Click(t, "OnRightDown");
+		Same(Quaternion.Euler(0, 30, 0), a.Mesh_FR.rotation);
+		Same(Quaternion.identity, a.Mesh_RR.rotation);
+		Click(t, "OnRightUp");
+		Same(Quaternion.identity, a.Mesh_FR.rotation);
+		// Each wheel (FL FR RL RR): m driven, b braked, - free.
+		Func<string> wheels = () => string.Concat(w.Select(x => x.motorTorque > 0 ? "m" : x.brakeTorque > 0 ? "b" : "-"));
+		foreach (string[] b in new[] { new[] { "OnPointerDown", "OnPointerUp", "--mm" }, new[] { "OnBreakDown", "OnBreakUp", "bbbb" }, new[] { "OnHandbreakeHolded", "OnHandbreakeReleased", "--bb" } })
+		{
+			Click(t, b[0]);
+			Assert.Equal(b[2], wheels());
+			Click(t, b[1]);
+			Assert.Equal("----", wheels());
+		}
+	}
+
 	[Theory]
-	[InlineData(typeof(TouchInput), "OnPointerDown", "OnPointerUp", "TouchGaz", true)]
-	[InlineData(typeof(TouchInput), "OnBreakDown", "OnBreakUp", "TouchBreak", true)]
-	[InlineData(typeof(TouchInput), "OnLeftDown", "OnLeftUp", "Direction", -1f)]
-	[InlineData(typeof(TouchInput), "OnRightDown", "OnRightUp", "Direction", 1f)]
-	[InlineData(typeof(TouchInput), "OnHandbreakeHolded", "OnHandbreakeReleased", "HandBreake", true)]
 	[InlineData(typeof(Car_GAZ), "OnPointerDown", "OnPointerUp", "TouchGaz", true)]
 	[InlineData(typeof(Car_BREAK), "OnBreakDown", "OnBreakUp", "TouchBreak", true)]
 	[InlineData(typeof(Car_LEFT_DIR), "OnLeftDown", "OnLeftUp", "Left_Direction", -1f)]
