@@ -16,16 +16,13 @@ public class UILabel : MonoBehaviour
 	public string text { get; set; } = "";
 }
 
-/// <summary>Lays its children out in a grid: columns of cellWidth, rows of cellHeight downwards from the grid's origin
-/// (one column unless columns is more than 1), in child order or by name when sorted.</summary>
+/// <summary>Lays its children out in one column, rows of cellHeight downwards from the grid's origin, in child order or by name when sorted.</summary>
 public class UIGrid : MonoBehaviour
 {
 	/// <summary>Lays the children out on the next frame (children destroyed this frame are gone by then).</summary>
 	public bool repositionNow;
 	public bool sorted;
-	public float cellWidth = 200f;
 	public float cellHeight = 200f;
-	public int columns = 1;
 	bool due;
 
 	void Update()
@@ -39,8 +36,7 @@ public class UIGrid : MonoBehaviour
 		List<Transform> cells = new List<Transform>();
 		foreach (Transform t in transform) if (t.gameObject.activeSelf) cells.Add(t);
 		if (sorted) cells.Sort((a, b) => string.CompareOrdinal(a.name, b.name));
-		int n = columns > 1 ? columns : 1;
 		for (int i = 0; i < cells.Count; i++)
-			cells[i].localPosition = new Vector3(i % n * cellWidth, -(i / n) * cellHeight, cells[i].localPosition.z);
+			cells[i].localPosition = new Vector3(0, -i * cellHeight, cells[i].localPosition.z);
 	}
 }

@@ -20,17 +20,11 @@ namespace UnityEngine
 		public Color backgroundColor { get; set; } = new Color(0.19f, 0.3f, 0.47f, 0);
 	}
 
-	public sealed class AudioClip : Object
-	{
-		/// <summary>Seconds; set by the host (0: plays until stopped).</summary>
-		public float length;
-	}
+	public sealed class AudioClip : Object { }
 
-	/// <summary>A sound source: playing is logged; isPlaying lasts the clip's length (real time) unless it loops.</summary>
+	/// <summary>A sound source: playing is logged; once played, isPlaying stays true.</summary>
 	public sealed class AudioSource : Behaviour
 	{
-		double endsAt;
-		bool playing;
 
 		public float volume { get; set; } = 1;
 		public float pitch { get; set; } = 1;
@@ -39,24 +33,18 @@ namespace UnityEngine
 		public bool loop { get; set; }
 		public int priority { get; set; } = 128;
 		public bool playOnAwake { get; set; } = true;
-		public bool isPlaying { get { return playing && (loop || endsAt <= 0 || Time.real < endsAt); } }
+		public bool isPlaying { get; private set; }
 
 		void Awake() { if (playOnAwake && clip != null) Play(); }
 
 		public void Play()
 		{
-			playing = true;
-			endsAt = clip != null && clip.length > 0 ? Time.real + clip.length : 0;
+			isPlaying = true;
 			Host.Write("Audio: play " + (clip == null ? "(no clip)" : clip.name) + " on " + name + (loop ? " (loop)" : "") + " volume " + volume);
 		}
 		public void PlayOneShot(AudioClip clip)
 		{
 			Host.Write("Audio: play one shot " + (clip == null ? "(no clip)" : clip.name) + " on " + name + " volume " + volume);
-		}
-		public void Stop()
-		{
-			playing = false;
-			Host.Write("Audio: stop " + name);
 		}
 	}
 
@@ -67,7 +55,7 @@ namespace UnityEngine
 		/// <summary>Plain state: true unless the host says otherwise.</summary>
 		public bool isVisible { get; set; } = true;
 		/// <summary>This renderer's own material (a clone keeps a copy).</summary>
-		public Material material { get { return shared ?? (shared = new Material()); } set { shared = value; } }
+		public Material material { get { return shared ?? (shared = new Material()); } }
 		internal override void Cloned(Component original)
 		{
 			if (shared != null) shared = new Material { color = shared.color, name = shared.name };
@@ -83,7 +71,7 @@ namespace UnityEngine
 	public class Texture : Object { }
 	public sealed class Texture2D : Texture { }
 
-	public enum TextAnchor { UpperLeft = 0, UpperCenter = 1, UpperRight = 2 }
+	public enum TextAnchor { UpperRight = 2 }
 
 	public sealed class GUIText : Behaviour
 	{
@@ -95,7 +83,6 @@ namespace UnityEngine
 
 	public sealed class GUITexture : Behaviour
 	{
-		public Texture texture { get; set; }
 		public Rect pixelInset { get; set; }
 		/// <summary>Whether a screen point is on the texture: pixelInset, moved by the transform's position (a fraction of the screen).</summary>
 		public bool HitTest(Vector3 screenPosition)
@@ -105,13 +92,11 @@ namespace UnityEngine
 		}
 	}
 
-	/// <summary>Animation: Play logs the clip name and remembers it.</summary>
+	/// <summary>Animation: Play logs the clip name.</summary>
 	public sealed class Animation : Behaviour
 	{
-		public string playing { get; private set; }
 		public bool Play(string animation)
 		{
-			playing = animation;
 			Host.Write("Animation: play " + animation + " on " + name);
 			return true;
 		}

@@ -16,7 +16,6 @@ namespace UnityEngine
 		public WWW(string url) : this(url, null) { }
 		public WWW(string url, WWWForm form)
 		{
-			this.url = url;
 			Host.Write("WWW: " + (form == null ? "GET " : "POST ") + url);
 			task = Fetch(url, form);
 		}
@@ -37,7 +36,6 @@ namespace UnityEngine
 			catch (Exception e) { failure = e.Message; body = ""; }
 		}
 
-		public string url { get; private set; }
 		public bool isDone { get { return task.IsCompleted; } }
 		/// <summary>The failure (null on success); null while not done.</summary>
 		public string error { get { return isDone ? failure : null; } }
@@ -51,8 +49,8 @@ namespace UnityEngine
 		public void AddField(string fieldName, string value) { fields.Add(new KeyValuePair<string, string>(fieldName, value)); }
 	}
 
-	public enum FullScreenMovieControlMode { Full = 0, Minimal = 1, CancelOnInput = 2, Hidden = 3 }
-	public enum FullScreenMovieScalingMode { None = 0, AspectFit = 1, AspectFill = 2, Fill = 3 }
+	public enum FullScreenMovieControlMode { CancelOnInput = 2 }
+	public enum FullScreenMovieScalingMode { AspectFit = 1, Fill = 3 }
 
 	public sealed class Handheld
 	{
@@ -79,7 +77,6 @@ namespace UnityEngine
 		protected readonly string className;
 		public AndroidJavaObject(string className, params object[] args) { this.className = className; }
 
-		public void Call(string methodName, params object[] args) { Log("Call", methodName, args); }
 		public void Dispose() { }
 
 		protected void Log(string kind, string method, object[] args)

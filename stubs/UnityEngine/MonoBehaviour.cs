@@ -1,7 +1,6 @@
 // Stand-in for the Unity engine: MonoBehaviour with Invoke and coroutines (scaled time), and the yield instructions.
 using System;
 using System.Collections;
-using System.Collections.Generic;
 
 namespace UnityEngine
 {
@@ -36,36 +35,22 @@ namespace UnityEngine
 		internal float repeat;
 	}
 
-	/// <summary>A running coroutine: a stack of routines (a yielded IEnumerator runs nested) and what it waits for.</summary>
+	/// <summary>A running coroutine and what it waits for (WaitForSeconds, a WWW, else the next frame).</summary>
 	public sealed class Coroutine
 	{
 		internal readonly MonoBehaviour owner;
-		readonly Stack<IEnumerator> stack = new Stack<IEnumerator>();
+		readonly IEnumerator routine;
 		internal Func<bool> ready = () => true;
 		internal bool done;
 
-		internal Coroutine(MonoBehaviour owner, IEnumerator routine) { this.owner = owner; stack.Push(routine); }
+		internal Coroutine(MonoBehaviour owner, IEnumerator routine) { this.owner = owner; this.routine = routine; }
 
 		internal void Step()
 		{
-			while (!done)
-			{
-				IEnumerator top = stack.Peek();
-				bool more;
-				try { more = top.MoveNext(); }
-				catch (Exception e) { Engine.Report(owner.GetType().Name + " coroutine", e); done = true; break; }
-				if (!more)
-				{
-					stack.Pop();
-					done = stack.Count == 0;
-					continue;
-				}
-				object y = top.Current;
-				if (y is IEnumerator) { stack.Push((IEnumerator)y); continue; }
-				ready = Wait(y);
-				return;
-			}
-			Engine.coroutines.Remove(this);
+			try { done = !routine.MoveNext(); }
+			catch (Exception e) { Engine.Report(owner.GetType().Name + " coroutine", e); done = true; }
+			if (done) Engine.coroutines.Remove(this);
+			else ready = Wait(routine.Current);
 		}
 
 		static Func<bool> Wait(object y)
@@ -74,10 +59,6 @@ namespace UnityEngine
 			if (w != null) { double until = Time.now + w.seconds; return () => Time.now + 1e-5 >= until; }
 			WWW www = y as WWW;
 			if (www != null) return () => www.isDone;
-			Coroutine c = y as Coroutine;
-			if (c != null) return () => c.done;
-			AsyncOperation op = y as AsyncOperation;
-			if (op != null) return () => op.isDone;
 			int frame = Time.frameCount;
 			return () => Time.frameCount > frame;
 		}

@@ -63,7 +63,6 @@ namespace UnityEngine
 		public string tag = "Untagged";
 		public int layer { get; set; }
 
-		public GameObject() : this("New Game Object") { }
 		public GameObject(string name)
 		{
 			this.name = name;
@@ -177,7 +176,6 @@ namespace UnityEngine
 		public Camera camera { get { return GetComponent<Camera>(); } }
 		public GUIText guiText { get { return GetComponent<GUIText>(); } }
 		public ConstantForce constantForce { get { return GetComponent<ConstantForce>(); } }
-		public Collider collider { get { return GetComponent<Collider>(); } }
 
 		public T GetComponent<T>() where T : Component { return gameObject.GetComponent<T>(); }
 		public Component GetComponent(Type type) { return gameObject.GetComponent(type); }

@@ -38,7 +38,6 @@ namespace UnityEngine
 
 	public sealed class BoxCollider : Collider
 	{
-		public Vector3 center { get; set; }
 		public Vector3 size { get; set; } = Vector3.one;
 	}
 
@@ -77,13 +76,11 @@ namespace UnityEngine
 	public struct RaycastHit
 	{
 		public Vector3 point { get; set; }
-		public float distance { get; set; }
-		public Collider collider { get; set; }
 	}
 
 	public class Physics
 	{
-		/// <summary>The nearest hit within maxDistance on an active box collider (axis-aligned: position + center, size * scale), the origin not inside it.</summary>
+		/// <summary>The nearest hit within maxDistance on an active box collider (axis-aligned: position, size * scale), the origin not inside it.</summary>
 		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance)
 		{
 			hitInfo = default(RaycastHit);
@@ -92,13 +89,13 @@ namespace UnityEngine
 			foreach (BoxCollider box in (BoxCollider[])Object.FindObjectsOfType(typeof(BoxCollider)))
 			{
 				Transform t = box.transform;
-				Vector3 c = t.position + Vector3.Scale(box.center, t.lossyScale), s = Vector3.Scale(box.size, t.lossyScale) * 0.5f;
+				Vector3 c = t.position, s = Vector3.Scale(box.size, t.lossyScale) * 0.5f;
 				Vector3 lo = c - new Vector3(Math.Abs(s.x), Math.Abs(s.y), Math.Abs(s.z)), hi = c + new Vector3(Math.Abs(s.x), Math.Abs(s.y), Math.Abs(s.z));
 				float near = float.MinValue, far = float.MaxValue;
 				if (!Slab(origin.x, d.x, lo.x, hi.x, ref near, ref far) || !Slab(origin.y, d.y, lo.y, hi.y, ref near, ref far) || !Slab(origin.z, d.z, lo.z, hi.z, ref near, ref far)) continue;
 				if (near < 0 || near > maxDistance || near >= best) continue;
 				best = near;
-				hitInfo = new RaycastHit { point = origin + d * near, distance = near, collider = box };
+				hitInfo = new RaycastHit { point = origin + d * near };
 			}
 			return best != float.MaxValue;
 		}

@@ -94,7 +94,7 @@ namespace UnityEngine
 		public static void Quit() { Host.QuitRequested = true; Host.Write("Application.Quit()"); }
 	}
 
-	public enum KeyCode { None = 0, Escape = 27 }
+	public enum KeyCode { Escape = 27 }
 
 	public struct Touch
 	{

@@ -81,17 +81,8 @@ namespace UnityEngine
 		public Transform root { get { return parentTr == null ? this : parentTr.root; } }
 		public int childCount { get { return children.Count; } }
 		public Transform GetChild(int index) { return children[index]; }
-		/// <summary>A direct child by name (or a path "a/b"), active or not.</summary>
-		public Transform FindChild(string name)
-		{
-			Transform t = this;
-			foreach (string part in name.Split('/'))
-			{
-				t = t.children.Find(c => c.name == part);
-				if (t == null) return null;
-			}
-			return t;
-		}
+		/// <summary>A direct child by name, active or not.</summary>
+		public Transform FindChild(string name) { return children.Find(c => c.name == name); }
 		public IEnumerator GetEnumerator() { return children.ToArray().GetEnumerator(); }
 
 		public Vector3 TransformPoint(Vector3 p)

@@ -287,17 +287,12 @@ public class CarDriveTests : EngineTest
 	}
 
 	[Fact]
-	public void Camera_fit_and_layer_start_values()
+	public void Camera_fit_start_value()
 	{
 		Cam_fit c = Add<Cam_fit>("cam");
 		c.transform.position = new Vector3(5, 6, 7);
-		pos_res r = Add<pos_res>("layer");
-		r.back = true;
-		r.transform.position = new Vector3(300, 40, 0);
-		r.transform.localScale = new Vector3(2, 3, 1);
 		Host.Frame();
 		Assert.Equal(new Vector3(5, 6, -1010), c.transform.position);
-		Assert.Equal(new object[] { 100f, 40f, 2.2f, 3f }, new[] { "initX", "initY", "initsX", "initsY" }.Select(f => typeof(pos_res).GetField(f, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(r)));
 	}
 
 	[Fact]

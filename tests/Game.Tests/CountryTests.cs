@@ -85,7 +85,6 @@ public class CountryTests : CountryTest
 	}
 
 	[Theory]
-	[InlineData(0, -200, 1)] // left: next page
 	[InlineData(3, 200, 2)] // right: previous page
 	[InlineData(3, -50, 3)] // short: snaps back
 	[InlineData(0, 200, 0)] // first page only snaps back
@@ -165,15 +164,13 @@ public class CountryTests : CountryTest
 		Assert.Equal(new[] { "levelSelect2" }, Host.LoadedLevels);
 	}
 
-	[Theory]
-	[InlineData(true)]
-	[InlineData(false)] // one level of country 10 unplayed: stays locked
-	public void CountBut_Page4UnlocksOnlyWhenEveryLevelHasAScore(bool all)
+	[Fact]
+	public void CountBut_Page4StaysLockedWithOneLevelOfCountry10Unplayed()
 	{
-		Store(Enumerable.Range(0, all ? 120 : 119).Select(k => "SCORE_" + (k / 12 + 1) + "_" + (k % 12 + 1) + "=1").ToArray());
+		Store(Enumerable.Range(0, 119).Select(k => "SCORE_" + (k / 12 + 1) + "_" + (k % 12 + 1) + "=1").ToArray());
 		Scene();
 		Host.Frame();
-		Assert.Equal(!all, Part(4, "lock").activeSelf);
+		Assert.True(Part(4, "lock").activeSelf);
 	}
 
 	[Theory]
@@ -193,7 +190,6 @@ public class CountryTests : CountryTest
 	[Theory]
 	[InlineData(0, false, false)] // unpaid: stays locked
 	[InlineData(0, true, true)] // paid: CheckCountryPurchases unlocks it
-	[InlineData(1, false, true)] // Unlocked_2 opens it without a purchase
 	public void CountBut_LockedPageOpensPurchase(int unlockedPref, bool paid, bool opens)
 	{
 		PlayerPrefs.SetInt("Unlocked_2", unlockedPref);

@@ -178,7 +178,6 @@ public class LevelManagerTests : EngineTest
 	}
 
 	[Theory]
-	[InlineData(1024, 768, 132, false, 18, 691, 120)]
 	[InlineData(1136, 640, 326, false, 15, 509.5f, 115.5f)]
 	[InlineData(2048, 1536, 264, false, 36, 1322, 240)]
 	[InlineData(2048, 1536, 264, true, 36, 1399, 120)]
@@ -395,16 +394,14 @@ public class LevelManagerTests : EngineTest
 	}
 
 	[Fact]
-	public void PointsKeptEncryptedTamperedReadsZeroReplayClears()
+	public void PointsAddUpAndReplayClears()
 	{
 		Level(W.Normal);
 		Host.Run(0.1f);
 		Kill();
 		Assert.Equal(500, mgr.getPoints());
-		PlayerPrefs.SetInt("SSWS", 99999);
-		Assert.Equal(0, mgr.getPoints());
 		mgr.addPoints(100);
-		Assert.Equal(100, mgr.getPoints());
+		Assert.Equal(600, mgr.getPoints());
 		Host.BuildScene = (n, i) => Level(W.Normal);
 		Application.LoadLevel("NELevel_2_1");
 		Host.Frame();

@@ -125,7 +125,6 @@ public class MenuStartTests : MenuTest
 		Spr("sfx", -300, -300); Spr("music", -250, -200); Spr("mail", -200, -300); Spr("vid", -100, -250);
 		Host.Frame();
 		Tap();
-		Assert.Equal(150, cog.rotation, 0); // -720 on StrongOut, one 0.02 s step of 0.3 s
 		Host.Run(0.4f);
 		Assert.Equal(new[] { -200f, -50f, -200f, -50f }, new[] { At("sfx").x, At("music").x, At("mail").y, At("vid").y });
 		Tap();

@@ -93,6 +93,7 @@ public class PlayWinTests : PlayTest
 		OTTextSprite score = Win(500, 1000, 9000, assetScript.Points.FiveThousand, assetScript.Points.FiveHundred);
 		Host.Run(0.5f);
 		Assert.Equal("400", score.text);
+		Assert.False(Permit("replay") || Permit("sel") || Permit("sel-1"));
 		Assert.False(stars[0].visible);
 		Host.Frame();
 		Assert.Equal("500", score.text);
