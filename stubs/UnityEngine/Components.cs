@@ -25,7 +25,6 @@ namespace UnityEngine
 	/// <summary>A sound source: playing is logged; once played, isPlaying stays true.</summary>
 	public sealed class AudioSource : Behaviour
 	{
-
 		public float volume { get; set; } = 1;
 		public float pitch { get; set; } = 1;
 		public float pan { get; set; }
