@@ -11,8 +11,10 @@ public class press_pause : MonoBehaviour {
 	public Transform ss;
 
 	void Update () {
+		if (!Input.GetMouseButtonDown(0))
+			return;
 		GameObject button = GameObject.Find("Pause_Static");
-		if (!Input.GetMouseButtonDown(0) || !button || !button.guiTexture.HitTest(Input.mousePosition))
+		if (!button || !button.guiTexture.HitTest(Input.mousePosition))
 			return;
 		// Any pressPauser tap gives control back to Manager, so while it has none the panel is down.
 		Manager_CS mgr = GameObject.Find("Manager").GetComponent<Manager_CS>();

@@ -13,6 +13,14 @@ public class CarControl : MonoBehaviour
 	public float SteerAngle = 30;
 	public float MotorTorque = 200;
 	public float BrakeTorque = 500;
+	TouchInput input;
+	WheelAlignment2 wheels;
+
+	public virtual void Start()
+	{
+		input = (FindObjectsOfType(typeof(TouchInput)) as TouchInput[])[0];
+		wheels = GetComponent<WheelAlignment2>();
+	}
 
 	public virtual void Update()
 	{
@@ -21,8 +29,6 @@ public class CarControl : MonoBehaviour
 
 	public virtual void FixedUpdate()
 	{
-		TouchInput input = (FindObjectsOfType(typeof(TouchInput)) as TouchInput[])[0];
-		WheelAlignment2 wheels = GetComponent<WheelAlignment2>();
 		wheels.Wheel_FL.steerAngle = wheels.Wheel_FR.steerAngle = input.Direction * SteerAngle;
 		wheels.Wheel_RL.motorTorque = wheels.Wheel_RR.motorTorque = input.TouchGaz ? MotorTorque : 0;
 		wheels.Wheel_FL.brakeTorque = wheels.Wheel_FR.brakeTorque = input.TouchBreak ? BrakeTorque : 0;
