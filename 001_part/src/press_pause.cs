@@ -3,12 +3,19 @@ using UnityEngine;
 /// <summary>
 /// On "pause button2": holds the score-screen prefab (ss) that Manager_CS puts up at the end of
 /// a level, and pauses: a press on the pause button (Pause_Static, hidden once the level ends)
-/// while the pause panel is up brings the panel down and stops the game; pressPauser's close
-/// undoes it.
+/// while the pause panel is up brings the panel down, to the same place on every pause, and
+/// stops the game; pressPauser's close undoes it.
 /// </summary>
 public class press_pause : MonoBehaviour {
 
 	public Transform ss;
+
+	// Where the panel stands while the game is paused: 768 below its place when the level began.
+	Vector3 down;
+
+	void Start () {
+		down = GameObject.Find("Pauser").transform.FindChild("Pause Back").localPosition - new Vector3(0, 768, 0);
+	}
 
 	void Update () {
 		if (!Input.GetMouseButtonDown(0))
@@ -25,7 +32,7 @@ public class press_pause : MonoBehaviour {
 		new OTTween(GameObject.Find("Back_Black-1").GetComponent<OTSprite>(), 0.5f, OTEasing.Linear).Tween("alpha", 0.5f);
 		Transform back = GameObject.Find("Pauser").transform.FindChild("Pause Back");
 		// Tweens run on scaled time, so the game stops once the panel is down.
-		new OTTween(back, 0.5f, OTEasing.Linear).Tween("localPosition", back.localPosition - new Vector3(0, 768, 0)).onTweenFinish = stopGame;
+		new OTTween(back, 0.5f, OTEasing.Linear).Tween("localPosition", down).onTweenFinish = stopGame;
 	}
 
 	void stopGame(OTTween tween) {

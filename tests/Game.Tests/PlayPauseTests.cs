@@ -12,11 +12,16 @@ public class PlayPauseTests : PlayTest
 		back.parent = Make("Pauser").transform;
 		back.localPosition = new Vector3(0, 768, 0);
 		Make("pause button2", typeof(press_pause));
+		PressPause();
+		return back;
+	}
+
+	static void PressPause()
+	{
 		Host.MouseDown(new Vector3(60, 740));
 		Host.Frame();
 		Host.MouseUp(new Vector3(60, 740));
 		Host.Run(0.6f);
-		return back;
 	}
 
 	static void LoadingScene() { Host.BuildScene = (n, i) => { if (n == "emptyScene") Make("loader", typeof(loadlev)); }; }
@@ -37,6 +42,12 @@ public class PlayPauseTests : PlayTest
 		Assert.Equal(0, black.alpha);
 		Assert.True(back.localPosition.y >= 768);
 		Assert.True(p.isGoingUp && GameObject.Find("JoyTest").GetComponent<OTSprite>().draggable);
+		PressPause();
+		Assert.Equal(0, back.localPosition.y, 1);
+		Assert.Equal(0, Time.timeScale);
+		Tap();
+		Host.Run(0.6f);
+		Assert.Equal(1, Time.timeScale);
 	}
 
 	[Theory]
