@@ -10,11 +10,14 @@ public class press_pause : MonoBehaviour {
 
 	public Transform ss;
 
-	// Where the panel stands while the game is paused: 768 below its place when the level began.
+	// The pause panel, and where it stands while the game is paused: 768 below its place when
+	// the level began.
+	Transform back;
 	Vector3 down;
 
 	void Start () {
-		down = GameObject.Find("Pauser").transform.FindChild("Pause Back").localPosition - new Vector3(0, 768, 0);
+		back = GameObject.Find("Pauser").transform.FindChild("Pause Back");
+		down = back.localPosition - new Vector3(0, 768, 0);
 	}
 
 	void Update () {
@@ -30,7 +33,6 @@ public class press_pause : MonoBehaviour {
 		mgr.externalPerm = false;
 		GameObject.Find("JoyTest").GetComponent<OTSprite>().draggable = false;
 		new OTTween(GameObject.Find("Back_Black-1").GetComponent<OTSprite>(), 0.5f, OTEasing.Linear).Tween("alpha", 0.5f);
-		Transform back = GameObject.Find("Pauser").transform.FindChild("Pause Back");
 		// Tweens run on scaled time, so the game stops once the panel is down.
 		new OTTween(back, 0.5f, OTEasing.Linear).Tween("localPosition", down).onTweenFinish = stopGame;
 	}
