@@ -35,9 +35,12 @@ public class Mph_val : MonoBehaviour
 	{
 		if (player == null)
 		{
-			// Searched each frame until a tagged car exists; while none does, the next line cannot
-			// read a velocity.
+			// Searched each frame until a tagged car exists; while none does, the text waits.
 			player = GameObject.FindGameObjectWithTag("CAR_FOLLOW");
+			if (player == null)
+			{
+				return;
+			}
 		}
 		// Speed in m/s times MaxVelocity, truncated: 4.57 m/s with the default 10 shows 45.
 		int num = (int)(player.GetComponent<Rigidbody>().velocity.magnitude * MaxVelocity);

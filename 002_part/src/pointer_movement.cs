@@ -14,11 +14,11 @@ public class pointer_movement : MonoBehaviour
 
 	public void Update ()
 	{
-		if(!(transform.rotation.y <= 350))
+		if(!(transform.eulerAngles.y <= 350))
 		{
 			transform.Rotate(0,0,0);
 		}
-		if(!(transform.rotation.y >= 20))
+		if(!(transform.eulerAngles.y >= 20))
 		{
 			// Turns y degrees per frame about local Y, so speed follows the frame rate.
 			transform.Rotate(0,y,0);

@@ -284,6 +284,9 @@ public class CarDriveTests : EngineTest
 		Same(Quaternion.Euler(0, 90, 0), s.transform.rotation);
 		Same(Quaternion.Euler(0, 0, 50) * Quaternion.Euler(0, 90, 0), w.transform.rotation);
 		Same(Quaternion.Euler(0, 10, 0), p.transform.rotation);
+		// the pointer stops once it has turned 20 degrees
+		Host.Run(2);
+		Assert.InRange(p.transform.eulerAngles.y, 20, 20.3f);
 	}
 
 	[Fact]
