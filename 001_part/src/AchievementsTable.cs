@@ -84,7 +84,7 @@ public class AchievementsTable : MonoBehaviour {
 			for (int i = 1; i <= 11; i++) {
 				for(int j = 1; j <= 12; j++) {
 					string levelString = "SCORE_"+i.ToString() +"_"+j.ToString();
-					if (localPersStore.GetInt(levelString)-1 <= 0)
+					if (localPersStore.GetInt(levelString)-1 < 0)
 						numStars += localPersStore.GetInt(levelString);
 					else
 						numStars += localPersStore.GetInt(levelString)-1;

@@ -1408,7 +1408,7 @@ public class Manager_CS : MonoBehaviour
 			{
 				if (Vector3.Distance(r.transform.position,r.gameObject.GetComponent<assetScript>().prevPos) > 15)
 				{
-					if (Mathf.Abs(transform.rotation.z - r.gameObject.GetComponent<assetScript>().prevRot) < 0.08)
+					if (Mathf.Abs(r.transform.rotation.z - r.gameObject.GetComponent<assetScript>().prevRot) < 0.08)
 					{
 						objMoving2++;
 						
@@ -1506,7 +1506,7 @@ public class Manager_CS : MonoBehaviour
 			{
 				
 				string curKey = "SCORE_" + i + "_" + j;
-				if (localPersStore.GetInt(curKey) - 1 <= 0)
+				if (localPersStore.GetInt(curKey) - 1 < 0)
 				{
 					countOfShibshibs += localPersStore.GetInt(curKey);
 				}

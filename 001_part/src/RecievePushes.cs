@@ -10,14 +10,17 @@ public class RecievePushes: MonoBehaviour{
 	
 	private void Awake()
 	{
-		// Each Awake adds another handler to this static event; none is removed here.
-		ParsePush.ParsePushNotificationReceived+= (sender, args) =>
+		// Each Awake replaces the handler an earlier one added, so a push is handed on once.
+		ParsePush.ParsePushNotificationReceived-= _hack;
+		ParsePush.ParsePushNotificationReceived+= _hack = (sender, args) =>
 		{
-			AndroidJavaClass PluginClass = new AndroidJavaClass( "com.parse.ParseUnityHelper" );
-			AndroidJavaClass UnityClass = new AndroidJavaClass("com.unity3d.player.UnityPlayer");	
-			AndroidJavaObject jActivity = UnityClass.GetStatic<AndroidJavaObject>("currentActivity");	
-			// Hands the raw payload and the current activity to Java.
-			PluginClass.CallStatic("handleParsePushNotificationReceived", jActivity, args.StringPayload);
+			using (AndroidJavaClass PluginClass = new AndroidJavaClass( "com.parse.ParseUnityHelper" ))
+			using (AndroidJavaClass UnityClass = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
+			using (AndroidJavaObject jActivity = UnityClass.GetStatic<AndroidJavaObject>("currentActivity"))
+			{
+				// Hands the raw payload and the current activity to Java.
+				PluginClass.CallStatic("handleParsePushNotificationReceived", jActivity, args.StringPayload);
+			}
 		};
 	}
 

@@ -255,7 +255,7 @@ public class adderwin : MonoBehaviour
 			{
 				string key = "SCORE_" + i.ToString() + "_" + j.ToString();
 				
-				if(localPersStore.GetInt(key)-1 <= 0){
+				if(localPersStore.GetInt(key)-1 < 0){
 					total_score += localPersStore.GetInt(key);
 				}else{
 					total_score += localPersStore.GetInt(key)-1;
@@ -400,6 +400,7 @@ public class adderwin : MonoBehaviour
 		{
 			if(!audio.isPlaying)
 			{
+				audio.Play();
 				cs = 0;
 				float shu1 = 0.8f;
 			    float shu2 = 0.4f;

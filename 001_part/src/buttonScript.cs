@@ -55,6 +55,7 @@ public class buttonScript : MonoBehaviour {
 	void Start () {
 		localPersStore = PersistentStore.GetInstance("shibshib");
 		check = GameObject.Find("fb3");
+		palringoL = LeaderBoard;
 		
 		if(isPalringo){
 			if(PlayerPrefs.GetInt("ConnectedToPalringo",0) == 1){
@@ -164,7 +165,7 @@ public class buttonScript : MonoBehaviour {
 	/// </summary>
 	void OnApplicationPause(bool pauseStatus) {
 		if(pauseStatus == false){
-			// didMov limits this to resumes that follow a press or movie start.
+			// didMov limits this to resumes that follow the movie's start.
 			if(didMov == false){
 				return;
 			}
@@ -230,12 +231,12 @@ public class buttonScript : MonoBehaviour {
 				}
 			}
 			if(Input.GetMouseButtonDown(0)){
-	 			// Every press records a start time and sets didMov, so a resume after leaving
-	 			// through any button can grant the intro achievement.
+	 			// Every press records a start time; only the movie button sets didMov, so only a
+	 			// resume after the intro movie can grant the intro achievement.
 	 			pV = true;
 				buttDown.visible = false;
 				audio.clip = soundUp;
-				didMov = true;
+				didMov = playVid;
 				taime = Time.realtimeSinceStartup;
 				if(isFB){
 					audio.Play();
@@ -287,8 +288,8 @@ public class buttonScript : MonoBehaviour {
 				}else{
 					if(isMusic){
 						Debug.Log("NORMAL MUSIC");
-						// Unmuting sets volume to 1 rather than back to oMusic.
-						GameObject.Find("Main Camera").audio.volume = 1f;
+						// Unmuting restores the volume the camera had at Start.
+						GameObject.Find("Main Camera").audio.volume = oMusic;
 						PlayerPrefs.SetInt("mMusic",0);
 						
 						if(GameObject.Find("Manager")){

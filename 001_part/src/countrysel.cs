@@ -76,12 +76,13 @@ public class countrysel : MonoBehaviour {
 		float moveValue = g*1024;
 		inc = g;
 		curpage = curpage+g;
+		newP += g;
 		GameObject.Find("bigdot").transform.position = new Vector3(GameObject.Find("bigdot").transform.position.x + inc*50,GameObject.Find("bigdot").transform.position.y,GameObject.Find("bigdot").transform.position.z);
 		
 		foreach(GameObject tmp in pages)
 	  	{
 	  			new OTTween(tmp.transform, 1f, OTEasing.StrongOut).Tween("position", new Vector3( 
-	  				Mathf.Round( ( tmp.transform.position.x - 1024+moveValue )/1024 )*1024 - (inc-1)*1024 , 0f, 785.2034f));
+	  				Mathf.Round( ( tmp.transform.position.x - moveValue )/1024 )*1024 , 0f, 785.2034f));
 	  		// dis runs once per page object, so its sound and lock shake are queued that many
 	  		// times.
 	  		dis();

@@ -40,8 +40,8 @@ public class countshall : MonoBehaviour {
           string key = "SCORE_"+(id+1)+"_"+y;
           int value = localPersStore.GetInt(key);
           value = value - 1;
-          // Here stored 1 counts as 1: stored 4 adds 3, stored 1 adds 1.
-          if(value <= 0)
+          // Unplayed levels (stored 0) add nothing: stored 4 adds 3, stored 1 adds 0.
+          if(value < 0)
           {
             value = localPersStore.GetInt(key);
               value = value - 0;

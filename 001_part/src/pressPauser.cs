@@ -170,10 +170,10 @@ public class pressPauser : MonoBehaviour {
 					}
 					string levelSel = string.Empty + stage_sell + "-" + PlayerPrefs.GetInt ("curlev").ToString ();
 					string levelCode = "HIGH_SCORE_" + (PlayerPrefs.GetInt ("stage_sel")+1) + "_" + PlayerPrefs.GetInt ("curlev");
-					AndroidJavaClass alassAct = new AndroidJavaClass("com.mivirix.iab.IAB");
-					alassAct.CallStatic("showTweet", "Check out my score in Level "+levelSel+": "+GameObject.Find ("Manager").GetComponent<Manager_CS>().getPoints().ToString () +
-						" (Best: " + localPersStore.GetInt(levelCode).ToString() +
-						"). Play ShibShib War now!");
+					using (AndroidJavaClass alassAct = new AndroidJavaClass("com.mivirix.iab.IAB"))
+						alassAct.CallStatic("showTweet", "Check out my score in Level "+levelSel+": "+GameObject.Find ("Manager").GetComponent<Manager_CS>().getPoints().ToString () +
+							" (Best: " + localPersStore.GetInt(levelCode).ToString() +
+							"). Play ShibShib War now!");
 				}
 				
 			} else if (isClose) {
@@ -408,8 +408,8 @@ public class pressPauser : MonoBehaviour {
 					audio.Play ();
 					using (AndroidJavaClass alassAct = new AndroidJavaClass("com.unity3d.player.UnityPlayer")) {
 						using (AndroidJavaObject objActivity = alassAct.GetStatic<AndroidJavaObject>("currentActivity")) {
-							AndroidJavaClass plugClass = new AndroidJavaClass("com.palringo.shibshibwar.UnityPlayerNativeActivity");
-							plugClass.CallStatic ("requesPalringotToken");
+							using (AndroidJavaClass plugClass = new AndroidJavaClass("com.palringo.shibshibwar.UnityPlayerNativeActivity"))
+								plugClass.CallStatic ("requesPalringotToken");
 						}
 					}
 					
@@ -570,8 +570,8 @@ public class pressPauser : MonoBehaviour {
 			if (localPersStore.GetInt (total_messages[i].ToString()) == 1) {
 				using (AndroidJavaClass alassAct = new AndroidJavaClass("com.unity3d.player.UnityPlayer")) {
 					using (AndroidJavaObject objActivity = alassAct.GetStatic<AndroidJavaObject>("currentActivity")) {
-						AndroidJavaClass plugClass = new AndroidJavaClass("com.palringo.shibshibwar.UnityPlayerNativeActivity");
-						plugClass.CallStatic ("awardPalringoAchievement",i);
+						using (AndroidJavaClass plugClass = new AndroidJavaClass("com.palringo.shibshibwar.UnityPlayerNativeActivity"))
+							plugClass.CallStatic ("awardPalringoAchievement",i);
 					}
 				}
 				}
@@ -611,8 +611,8 @@ public class pressPauser : MonoBehaviour {
 		
 		using (AndroidJavaClass alassAct = new AndroidJavaClass("com.unity3d.player.UnityPlayer")) {
 			using (AndroidJavaObject objActivity = alassAct.GetStatic<AndroidJavaObject>("currentActivity")) {
-				AndroidJavaClass plugClass = new AndroidJavaClass("com.palringo.shibshibwar.UnityPlayerNativeActivity");
-				plugClass.CallStatic ("SyncAchievements");
+				using (AndroidJavaClass plugClass = new AndroidJavaClass("com.palringo.shibshibwar.UnityPlayerNativeActivity"))
+					plugClass.CallStatic ("SyncAchievements");
 			}
 		}
 		
@@ -660,8 +660,8 @@ public class pressPauser : MonoBehaviour {
 		{
 			using (AndroidJavaClass alassAct = new AndroidJavaClass("com.unity3d.player.UnityPlayer")) {
 				using (AndroidJavaObject objActivity = alassAct.GetStatic<AndroidJavaObject>("currentActivity")) {
-					AndroidJavaClass plugClass = new AndroidJavaClass("com.palringo.shibshibwar.UnityPlayerNativeActivity");
-					plugClass.CallStatic ("setPalringoScore", totalScore);
+					using (AndroidJavaClass plugClass = new AndroidJavaClass("com.palringo.shibshibwar.UnityPlayerNativeActivity"))
+						plugClass.CallStatic ("setPalringoScore", totalScore);
 				}
 			}
 		}

@@ -71,8 +71,8 @@ public class CountryAchievementTests : CountryTest
 		all.GetComponent<countshall>().all = true;
 		Host.Frame();
 		Assert.Equal("3/36", cur.text);
-		// here a played level without stars (stored 1) counts one
-		Assert.Equal("4/36", one.GetComponent<OTTextSprite>().text);
+		// a played level without stars (stored 1) counts none, as in the other counts
+		Assert.Equal("3/36", one.GetComponent<OTTextSprite>().text);
 		Assert.Equal("6/396", all.GetComponent<OTTextSprite>().text);
 	}
 }

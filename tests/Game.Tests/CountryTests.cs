@@ -100,6 +100,23 @@ public class CountryTests : CountryTest
 		Assert.Equal(50 * page, Dot(), 1);
 	}
 
+	// moveTo (a page arrow's message) turns the pages; a tap after it keeps the page it turned to.
+	[Fact]
+	public void CountrySel_MoveToTurnsPages_ATapKeepsThePage()
+	{
+		Scene(3);
+		Host.Run(1.2f);
+		sel.SendMessage("moveTo", 1);
+		Host.Run(1.2f);
+		Assert.Equal(0, X(4), 1);
+		Assert.Equal(-1024, X(3), 1);
+		Assert.Equal(200, Dot(), 1);
+		Drag(0);
+		Host.Run(1.2f);
+		Assert.Equal(4, sel.curpage);
+		Assert.Equal(0, X(4), 1);
+	}
+
 	[Fact]
 	public void CountrySel_PagesFadeWithDistance()
 	{

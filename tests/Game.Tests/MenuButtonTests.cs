@@ -47,7 +47,7 @@ public class MenuButtonTests : MenuTest
 		Assert.True(mDown.visible && !m.GetComponent<OTSprite>().visible);
 		Tap(); Tap(200);
 		Assert.Equal(new[] { 0, 0 }, new[] { PlayerPrefs.GetInt("mMusic"), PlayerPrefs.GetInt("mSFX") });
-		Assert.Equal(new[] { 1f, 1f }, new[] { cam.volume, hit.volume });
+		Assert.Equal(new[] { 0.7f, 1f }, new[] { cam.volume, hit.volume });
 		Assert.True(!mDown.visible && m.GetComponent<OTSprite>().visible);
 	}
 
@@ -96,6 +96,30 @@ public class MenuButtonTests : MenuTest
 		Assert.Single(Host.Log, l => l == "Animation: play ShowWindow1 on " + show);
 		Assert.True(GameObject.Find(show) && !GameObject.Find(other) && !GameObject.Find("playbtn"));
 		Assert.Equal(lb ? 0 : 1, PlayerPrefs.GetInt("Horizontal", 1));
+	}
+
+	// The leaderboard panel's close (a message from its own button) slides it back and marks the Friends tab.
+	[Fact]
+	public void RemoveLeadersSlidesTheLeaderboardBack()
+	{
+		buttonScript b = Button("lb");
+		b.isLB = true;
+		TweenPosition t = Make("UI_Leaderboard", typeof(TweenPosition)).GetComponent<TweenPosition>();
+		t.to = new Vector3(0, 500, 0);
+		b.LeaderBoard = t.gameObject;
+		UISprite[] tabs = new UISprite[2];
+		for (int i = 0; i < 2; i++)
+		{
+			tabs[i] = Make("tab", typeof(UISprite)).GetComponent<UISprite>();
+			tabs[i].transform.parent = Make(i == 0 ? "GlobalButton" : "FriendsButton").transform;
+		}
+		Host.Run(1.1f);
+		Assert.Equal(t.to, t.transform.localPosition);
+		b.SendMessage("removeLeaders");
+		Host.Run(1.1f);
+		Assert.Equal(Vector3.zero, t.transform.localPosition);
+		Assert.Equal(new[] { "btn_global", "btn_friends_clicked" }, new[] { tabs[0].spriteName, tabs[1].spriteName });
+		Assert.False(b.buttDown.visible);
 	}
 
 	[Theory]

@@ -199,11 +199,15 @@ public class PlaySceneTests : PlayTest
 	}
 
 	[Fact]
-	public void APushPayloadReachesTheParseHelperWithTheCurrentActivity()
+	public void APushPayloadReachesTheParseHelperWithTheCurrentActivityOnceAfterTheSceneReloads()
 	{
+		Host.BuildScene = (name, index) => Make("push", typeof(RecievePushes));
 		Make("push", typeof(RecievePushes));
 		Host.Frame();
+		Application.LoadLevel(0);
+		Host.Run(0.06f);
+		Assert.Equal(new[] { "0" }, Host.LoadedLevels);
 		Parse.ParsePush.Deliver("{\"alert\":\"hi\"}");
-		Assert.True(Logged("Android: com.parse.ParseUnityHelper.handleParsePushNotificationReceived(com.unity3d.player.UnityPlayer.currentActivity, {\"alert\":\"hi\"}) [CallStatic]"));
+		Assert.Single(Host.Log, l => l.Contains("Android: com.parse.ParseUnityHelper.handleParsePushNotificationReceived(com.unity3d.player.UnityPlayer.currentActivity, {\"alert\":\"hi\"}) [CallStatic]"));
 	}
 }
