@@ -78,7 +78,7 @@ public class AchievementsTable : MonoBehaviour {
 	}
 
 	private void checkAchievements(string nothing = "") {
-			int[] levelIntArray = { 1, 12, 36, 60, 100, 150, 200, 264, 330, 396};
+			int[] starThresholds = { 1, 12, 36, 60, 100, 150, 200, 264, 330, 396};
 			string[] names = new string[] { "First ShibShib", "12 ShibShibs", "36 ShibShibs", "60 ShibShibs", "100 ShibShibs", "150 ShibShibs", "200 ShibShibs", "264 ShibShibs", "330 ShibShibs", "396 ShibShibs"};
 			int numStars = 0;
 			for (int i = 1; i <= 11; i++) {
@@ -91,7 +91,7 @@ public class AchievementsTable : MonoBehaviour {
 				}
 			}
 			for(int i = 0; i < names.Length; i++) {
-				if (numStars >= levelIntArray[i]) {
+				if (numStars >= starThresholds[i]) {
 					if (localPersStore.GetInt(names[i].ToString()) == 0) {
 						
 						localPersStore.Set(names[i].ToString(), 1);

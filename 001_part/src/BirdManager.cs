@@ -6,7 +6,7 @@ public class BirdManager: MonoBehaviour {
 
 	public int numBirdsFlying = 0;
 	private int cNumBirdsFlying = 0;
-	private bird_script bb;
+	private bird_script bird;
 
 	void Start() { }
 	
@@ -17,10 +17,10 @@ public class BirdManager: MonoBehaviour {
 			int numNeed = numBirdsFlying - cNumBirdsFlying;
 			GameObject[] birds = GameObject.FindGameObjectsWithTag("bird");
 			foreach(GameObject b in birds) {
-				bb = ((bird_script)b.GetComponent("bird_script"));
-				if (bb.state == 0) {
+				bird = ((bird_script)b.GetComponent("bird_script"));
+				if (bird.state == 0) {
 					numNeed--;
-					bb.state++;
+					bird.state++;
 				}
 				if (numNeed == 0)
 					break;

@@ -77,12 +77,12 @@ public class Manager_CS : MonoBehaviour
 	private float timeBefore;
 	private float distanceBef = 929f;
 	
-	private int counter2 = 0;
+	private int pinchIdleFrames = 0;
 	
 	public bool inThrowMode = false;
 	private float timer = 0;
-	private int counterS = 0;
-	private float oZoom = 9;
+	private int stillFrames = 0;
+	private float pressZoom = 9;
 
 	private int fgg = 0;
 	private Rigidbody aafs;
@@ -90,7 +90,7 @@ public class Manager_CS : MonoBehaviour
 
 	public float initZoom = 0;
 	private JoystickN joyt;
-	private OTTween SO;
+	private OTTween slightlyOutTween;
 	//
 	public GameObject poi10000;
 	private Vector2 agh;
@@ -105,7 +105,7 @@ public class Manager_CS : MonoBehaviour
 	private bool isAndroid = false;
 	public bool externalPerm = true;
 	//
-	private bool bb = false;
+	private bool playedLose1 = false;
 	
 	public OTAnimation lose1;
 	public OTAnimation lose2;
@@ -118,7 +118,7 @@ public class Manager_CS : MonoBehaviour
 	
 	private float zLimit;
 	public float zMin;
-	private float ffg;
+	private float uiScale;
 	
 	
 	public bool fTT = true;
@@ -204,43 +204,43 @@ public class Manager_CS : MonoBehaviour
 		
 		zMin = 0f;
 		
-		ffg =  (float)Screen.width  / (float)Screen.height * 768 / 1024;
-		ffg = 1;
+		uiScale =  (float)Screen.width  / (float)Screen.height * 768 / 1024;
+		uiScale = 1;
 		if ((Screen.height / (1f*Screen.width)) < 0.7f)
 		{
-			ffg = (1.5f);
-			ffg = (1.5f*Screen.height/640);
+			uiScale = (1.5f);
+			uiScale = (1.5f*Screen.height/640);
 		}
 		else
 		{
 			if (Screen.height > 768)
 			{
-				ffg = (1  * Screen.height/768f);
+				uiScale = (1  * Screen.height/768f);
 			}
 			else
 			{
 				if (Screen.height < 768)
 				{
-					ffg = 0.5f;
+					uiScale = 0.5f;
 				}
 			}
 		}
 		
 		if ((Application.platform == RuntimePlatform.Android  ) && isTablet())
 		{
-			ffg = 1;
+			uiScale = 1;
 		}
 		
 		if (isTablet())
 		{
 			GameObject.Find("Pause_Static").transform.position = Vector3.zero;
-			GameObject.Find("Pause_Static").guiTexture.pixelInset = new Rect(15 * Screen.height/640,   Screen.height - 77*ffg - 50*Screen.height/640 + 60, 120 * ffg, 120 * ffg);
+			GameObject.Find("Pause_Static").guiTexture.pixelInset = new Rect(15 * Screen.height/640,   Screen.height - 77*uiScale - 50*Screen.height/640 + 60, 120 * uiScale, 120 * uiScale);
 			Debug.Log("Tabletttttttt");
 		}
 		else
 		{
 			GameObject.Find("Pause_Static").transform.position = Vector3.zero;
-			GameObject.Find("Pause_Static").guiTexture.pixelInset = new Rect(15 * Screen.height/640,   Screen.height - 77*ffg - 15*Screen.height/640, 77 * ffg, 77 * ffg);
+			GameObject.Find("Pause_Static").guiTexture.pixelInset = new Rect(15 * Screen.height/640,   Screen.height - 77*uiScale - 15*Screen.height/640, 77 * uiScale, 77 * uiScale);
 			Debug.Log("HandHeldddddddddd");
 		}
 	}
@@ -520,7 +520,7 @@ public class Manager_CS : MonoBehaviour
 			return;
 		
 		
-		if (SO!=null && SO.isRunning)
+		if (slightlyOutTween!=null && slightlyOutTween.isRunning)
 			return;
 		
 		cancelall();
@@ -548,7 +548,7 @@ public class Manager_CS : MonoBehaviour
 			return;
 		
 		
-		if (SO!=null && SO.isRunning)
+		if (slightlyOutTween!=null && slightlyOutTween.isRunning)
 			return;
 		
 		cancelall();
@@ -585,7 +585,7 @@ public class Manager_CS : MonoBehaviour
 		if(Input.GetMouseButtonDown(0))
 		{
 			cancelall();
-			oZoom = OT.view.zoom;
+			pressZoom = OT.view.zoom;
 			OT.view.movementTarget = null;
 			if (m2!= null && m2.isRunning)
 				m2.Stop();
@@ -606,7 +606,7 @@ public class Manager_CS : MonoBehaviour
 		
 		if (Input.touchCount == 2)
 		{
-			counterS = 0;
+			stillFrames = 0;
 			timer = 0;
 			cancelall();
 			
@@ -623,17 +623,17 @@ public class Manager_CS : MonoBehaviour
 			if (dif > 5)
 			{
 				OT.view.zoom += 0.035f;
-				counter2 = 0;
+				pinchIdleFrames = 0;
 			}
 			else
 				if (dif < -5)
 				{
 					OT.view.zoom -= 0.035f;
-					counter2 = 0;
+					pinchIdleFrames = 0;
 				}
 				else
 				{
-					counter2++;
+					pinchIdleFrames++;
 				}
 		}
 		else
@@ -679,7 +679,7 @@ public class Manager_CS : MonoBehaviour
 		if((Input.GetMouseButtonUp(0) && didStartSwipe == true)  && timer>0.5f)
 		{
 			didStartSwipe = false;
-			counterS = 0;
+			stillFrames = 0;
 			if (Input.mousePosition.x - originalXPos2 > 75)
 			{
 				zooms = new OTTween(OT.view,2,OTEasing.StrongOut).Tween("position",new Vector2(-1024,0));
@@ -702,20 +702,20 @@ public class Manager_CS : MonoBehaviour
 			}
 			
 		}
-		else if((Input.GetMouseButtonUp(0) && timer<0.5f) && counter2 < 10  && Time.timeSinceLevelLoad > 0.25f)
+		else if((Input.GetMouseButtonUp(0) && timer<0.5f) && pinchIdleFrames < 10  && Time.timeSinceLevelLoad > 0.25f)
 		{
 			
 			
 			Debug.Log("LLL");
-			if (oZoom < OT.view.zoom-0.05f)
+			if (pressZoom < OT.view.zoom-0.05f)
 			{
 				zoomIn();
 			}
-			else if (oZoom > OT.view.zoom+0.05f)
+			else if (pressZoom > OT.view.zoom+0.05f)
 			{
 				zoomOut2();
 			}
-			counter2 = 0;
+			pinchIdleFrames = 0;
 		}
 		
 		// Holding the mouse button pressed
@@ -726,13 +726,13 @@ public class Manager_CS : MonoBehaviour
 			OT.view.position = new Vector2(OT.view.position.x - ((Input.mousePosition.x - originalXPos) * SwipeSpeed), 0);
 			
 			if ((originalXPos - Input.mousePosition.x) == 0) {
-				counterS++;
+				stillFrames++;
 			} else {
-				counterS = 0;
+				stillFrames = 0;
 			}
-			if (counterS > 15)
+			if (stillFrames > 15)
 			{
-				counterS = 0;
+				stillFrames = 0;
 				clickTime = Time.time;
 				originalXPos = Input.mousePosition.x;
 				originalXPos2 = Input.mousePosition.x;
@@ -930,7 +930,7 @@ public class Manager_CS : MonoBehaviour
 		}
 		
 		
-		UnityEngine.Rigidbody[] zsoo = FindObjectsOfType(typeof(UnityEngine.Rigidbody)) as UnityEngine.Rigidbody[];
+		UnityEngine.Rigidbody[] bodies = FindObjectsOfType(typeof(UnityEngine.Rigidbody)) as UnityEngine.Rigidbody[];
 		
 		if (inThrowMode && (GameObject.FindGameObjectsWithTag("weapon").Length == 0))
 		{
@@ -940,7 +940,7 @@ public class Manager_CS : MonoBehaviour
 			}
 			int objMoving = 0;
 			int objMoving2 = 0;
-			foreach (UnityEngine.Rigidbody r in zsoo)
+			foreach (UnityEngine.Rigidbody r in bodies)
 			{
 				if (objMoving == 0 && (r.IsSleeping() == false && r.tag != "bullet" && r.name != "Point A" && r.name != "Point B" && !r.name.StartsWith("Joint")  && r.GetComponent<HingeJoint>()==null && r.GetComponent<assetScript>()) && r.GetComponent<assetScript>().points != assetScript.Points.Fifty )
 				{
@@ -970,7 +970,7 @@ public class Manager_CS : MonoBehaviour
 		}
 		else if (inThrowMode && OT.view.zoom > zLimit)
 		{
-			foreach (UnityEngine.Rigidbody r in zsoo)
+			foreach (UnityEngine.Rigidbody r in bodies)
 			{
 				if (r.name == "wheel")
 				{
@@ -1030,7 +1030,7 @@ public class Manager_CS : MonoBehaviour
 			return;
 		
 		CancelInvoke("slightlyOut");
-		if (SO != null && SO.isRunning)
+		if (slightlyOutTween != null && slightlyOutTween.isRunning)
 		{return;}
 		
 		
@@ -1046,7 +1046,7 @@ public class Manager_CS : MonoBehaviour
 		
 		if (OT.view.zoom > zLimit/2)
 		{
-			SO = new OTTween(audio, 2,OTEasing.StrongOut).Tween("pitch",1);
+			slightlyOutTween = new OTTween(audio, 2,OTEasing.StrongOut).Tween("pitch",1);
 		}
 	}
 	
@@ -1133,8 +1133,8 @@ public class Manager_CS : MonoBehaviour
 			}
 			else
 			{
-				GameObject poin = Instantiate(poi10000) as GameObject;
-				poin.GetComponent<OTAnimatingSprite>().position = new Vector2(278.16f,-270f);
+				GameObject bonus = Instantiate(poi10000) as GameObject;
+				bonus.GetComponent<OTAnimatingSprite>().position = new Vector2(278.16f,-270f);
 				
 				audio.clip = Resources.Load("click5") as AudioClip;
 				audio.Play();
@@ -1160,8 +1160,8 @@ public class Manager_CS : MonoBehaviour
             {
 				lInfo.WeaponsSP[curWeapon].visible = false;
 				
-				GameObject poin = Instantiate(poi10000) as GameObject;
-				poin.GetComponent<OTAnimatingSprite>().position = lInfo.WeaponsSP[curWeapon].position;
+				GameObject bonus = Instantiate(poi10000) as GameObject;
+				bonus.GetComponent<OTAnimatingSprite>().position = lInfo.WeaponsSP[curWeapon].position;
 				audio.clip = Resources.Load("click5") as AudioClip;
 				audio.Play();
             }
@@ -1240,18 +1240,18 @@ public class Manager_CS : MonoBehaviour
 		
 		GameObject.Find("Back_Black").GetComponent<OTSprite>().alpha = 0;
 		
-		ffg = 1;
+		uiScale = 1;
 		if (Application.platform == RuntimePlatform.Android)
 		{
-			GameObject.Find("Back_Black").GetComponent<OTSprite>().size = new Vector2(GameObject.Find("Back_Black").GetComponent<OTSprite>().size.x * ffg * 2.5f, GameObject.Find("Back_Black").GetComponent<OTSprite>().size.y);
+			GameObject.Find("Back_Black").GetComponent<OTSprite>().size = new Vector2(GameObject.Find("Back_Black").GetComponent<OTSprite>().size.x * uiScale * 2.5f, GameObject.Find("Back_Black").GetComponent<OTSprite>().size.y);
 		}
 		else
 		{
-			GameObject.Find("Back_Black").GetComponent<OTSprite>().size = new Vector2(GameObject.Find("Back_Black").GetComponent<OTSprite>().size.x * ffg, GameObject.Find("Back_Black").GetComponent<OTSprite>().size.y);
+			GameObject.Find("Back_Black").GetComponent<OTSprite>().size = new Vector2(GameObject.Find("Back_Black").GetComponent<OTSprite>().size.x * uiScale, GameObject.Find("Back_Black").GetComponent<OTSprite>().size.y);
 		}
 		
-		OTTween haff = new OTTween(GameObject.Find("winStuff").transform, 0.25f,OTEasing.Linear).Tween("localPosition", new Vector3(GameObject.Find("winStuff").transform.parent.transform.parent.position.x * 0, (0) - 0 * OT.view.zoom* 512, GameObject.Find("winStuff").transform.localPosition.z * 0));
-		haff.onTweenFinish = new OTTween.TweenDelegate(this.walkLoop);
+		OTTween slideTween = new OTTween(GameObject.Find("winStuff").transform, 0.25f,OTEasing.Linear).Tween("localPosition", new Vector3(GameObject.Find("winStuff").transform.parent.transform.parent.position.x * 0, (0) - 0 * OT.view.zoom* 512, GameObject.Find("winStuff").transform.localPosition.z * 0));
+		slideTween.onTweenFinish = new OTTween.TweenDelegate(this.walkLoop);
 		new OTTween(GameObject.Find("Back_Black").GetComponent<OTSprite>(), 0.5f,OTEasing.Linear).Tween("alpha",0.5f);
 	}
 	
@@ -1279,7 +1279,7 @@ public class Manager_CS : MonoBehaviour
 	
 	private void playLL(OTObject oo) {
 		
-		if (bb)
+		if (playedLose1)
 		{
 			
 			GameObject.Find("manCel").GetComponent<OTAnimatingSprite>().animation = lose1loop;
@@ -1327,10 +1327,10 @@ public class Manager_CS : MonoBehaviour
 		
 		
 		GameObject.Find("Back_Black_L").GetComponent<OTSprite>().alpha = 0;
-		OTTween haff = new OTTween(GameObject.Find("loseStuff").transform, 0.25f,OTEasing.Linear).Tween("localPosition", new Vector3(GameObject.Find("loseStuff").transform.parent.transform.parent.position.x * 0, (0) - 0 * OT.view.zoom* 512, GameObject.Find("loseStuff").transform.localPosition.z * 0));
+		OTTween slideTween = new OTTween(GameObject.Find("loseStuff").transform, 0.25f,OTEasing.Linear).Tween("localPosition", new Vector3(GameObject.Find("loseStuff").transform.parent.transform.parent.position.x * 0, (0) - 0 * OT.view.zoom* 512, GameObject.Find("loseStuff").transform.localPosition.z * 0));
 		
-		haff.onTweenFinish = new OTTween.TweenDelegate(this.walkLoopL);
-		((OTObject)GameObject.Find("Back_Black_L").GetComponent<OTSprite>()).size = new Vector2(((OTObject)GameObject.Find("Back_Black_L").GetComponent<OTSprite>()).size.x * (this.ffg * 3), ((OTObject)GameObject.Find("Back_Black_L").GetComponent<OTSprite>()).size.y);
+		slideTween.onTweenFinish = new OTTween.TweenDelegate(this.walkLoopL);
+		((OTObject)GameObject.Find("Back_Black_L").GetComponent<OTSprite>()).size = new Vector2(((OTObject)GameObject.Find("Back_Black_L").GetComponent<OTSprite>()).size.x * (this.uiScale * 3), ((OTObject)GameObject.Find("Back_Black_L").GetComponent<OTSprite>()).size.y);
 		new OTTween(GameObject.Find("Back_Black_L").GetComponent<OTSprite>(), 0.5f,OTEasing.Linear).Tween("alpha",0.5f);
 		
 		
@@ -1341,7 +1341,7 @@ public class Manager_CS : MonoBehaviour
 		if (UnityEngine.Random.Range(0.1f,.9f) > 0.5f)
 		{
 			GameObject.Find("manCel").GetComponent<OTAnimatingSprite>().animation = lose1;
-			bb = true;
+			playedLose1 = true;
 			
 			GameObject.Find("manCel").GetComponent<OTAnimatingSprite>().position = new Vector2(GameObject.Find("manCel").GetComponent<OTAnimatingSprite>().position.x  + 45,GameObject.Find("manCel").GetComponent<OTAnimatingSprite>().position.y - 125);
 			GameObject.Find("manCel").audio.clip = sl1;
@@ -1349,7 +1349,7 @@ public class Manager_CS : MonoBehaviour
         else
         {
 			GameObject.Find("manCel").GetComponent<OTAnimatingSprite>().animation = lose2;
-			bb = false;
+			playedLose1 = false;
 			
 			GameObject.Find("manCel").GetComponent<OTAnimatingSprite>().position = new Vector2(GameObject.Find("manCel").GetComponent<OTAnimatingSprite>().position.x  - 70,GameObject.Find("manCel").GetComponent<OTAnimatingSprite>().position.y);
 			GameObject.Find("manCel").audio.clip = sl2;
@@ -1392,11 +1392,11 @@ public class Manager_CS : MonoBehaviour
 	}
 	void check2()
 	{
-		UnityEngine.Rigidbody[] zsoo = FindObjectsOfType(typeof(UnityEngine.Rigidbody)) as UnityEngine.Rigidbody[];
+		UnityEngine.Rigidbody[] bodies = FindObjectsOfType(typeof(UnityEngine.Rigidbody)) as UnityEngine.Rigidbody[];
 		int objMoving = 0;
 		int objMoving2 = 0;
 		
-		foreach (UnityEngine.Rigidbody r in zsoo)
+		foreach (UnityEngine.Rigidbody r in bodies)
 		{
 			
 			if (r.IsSleeping() == false && r.tag != "bullet")
@@ -1423,7 +1423,7 @@ public class Manager_CS : MonoBehaviour
 		if (objMoving2 == 0) {
 			Debug.Log("DONE");
 			
-			foreach (UnityEngine.Rigidbody g in zsoo)
+			foreach (UnityEngine.Rigidbody g in bodies)
 			{
 				if ((g.tag != "bullet") && (g.tag != "weapon"))
 				{

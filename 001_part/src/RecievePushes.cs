@@ -5,14 +5,14 @@ using Parse;
 public class RecievePushes: MonoBehaviour{
 
 
-	static EventHandler<ParsePushNotificationEventArgs> _hack;
+	static EventHandler<ParsePushNotificationEventArgs> handler;
 	
 	
 	private void Awake()
 	{
 		// Each Awake replaces the handler an earlier one added, so a push is handed on once.
-		ParsePush.ParsePushNotificationReceived-= _hack;
-		ParsePush.ParsePushNotificationReceived+= _hack = (sender, args) =>
+		ParsePush.ParsePushNotificationReceived-= handler;
+		ParsePush.ParsePushNotificationReceived+= handler = (sender, args) =>
 		{
 			using (AndroidJavaClass PluginClass = new AndroidJavaClass( "com.parse.ParseUnityHelper" ))
 			using (AndroidJavaClass UnityClass = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))

@@ -11,13 +11,13 @@ public class Sky_Scale : MonoBehaviour {
         // 0.5625 before squaring below.
         widthScale = (float)Screen.width / (float)Screen.height * 768f / 1024f;
 
-        GameObject dore = GameObject.Find("Front");
-        dore.GetComponent<OTSprite>().pivot = OTObject.Pivot.BottomRight;
+        GameObject front = GameObject.Find("Front");
+        front.GetComponent<OTSprite>().pivot = OTObject.Pivot.BottomRight;
         // Reset to 1, so the Front sprite keeps its current size; the ratio is recomputed
         // afterwards.
         widthScale = 1;
-        dore.GetComponent<OTSprite>().size = new Vector2(widthScale * dore.GetComponent<OTSprite>().size.x * widthScale,
-                                                         1 * dore.GetComponent<OTSprite>().size.y * 1);
+        front.GetComponent<OTSprite>().size = new Vector2(widthScale * front.GetComponent<OTSprite>().size.x * widthScale,
+                                                         1 * front.GetComponent<OTSprite>().size.y * 1);
 
         widthScale = (float)Screen.width / (float)Screen.height * 768f / 1024f;
         // Squared, so a 16:9 screen gives (1.778*0.75)^2 = 1.78 as the horizontal scale factor.

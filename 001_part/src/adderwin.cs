@@ -7,9 +7,9 @@ using System;
 public class adderwin : MonoBehaviour
 {
 	Manager_CS gameManager;
-	OTTextSprite spp;
+	OTTextSprite scoreText;
 	bool once = true;
-	levelInfo ll;
+	levelInfo level;
 	OTSprite sh1, sh2, sh3;
 	
 	public AudioClip sw1, sw2, sl1, sl2;
@@ -23,13 +23,13 @@ public class adderwin : MonoBehaviour
 	int score;
 	bool is_high_score, is_achievement_unlocked;
 	int achievement_id;
-	int css= 0;
+	int shakeCount= 0;
 	Vector2 posO;
-	float SHP;
+	float shakePower;
 	public GameObject puff1, puff2, puff3;
 	public OTSprite www; 
 	
-	bool bb;
+	bool playedWin1;
 	public OTAnimation win1, win2, win1loop, win2loop, lose1, lose2, lose1loop, lose2loop;
 	public AudioClip sss;
 
@@ -48,11 +48,11 @@ public class adderwin : MonoBehaviour
 		win2   		= GameObject.Find("manWin2").GetComponent<OTAnimation>();
 		win1loop   	= GameObject.Find("loopWin1").GetComponent<OTAnimation>();
 		win2loop   	= GameObject.Find("win2loop").GetComponent<OTAnimation>();
-		mysS = Resources.Load("beepmoney") as AudioClip;
+		beep = Resources.Load("beepmoney") as AudioClip;
 		gameManager = GameObject.Find("Manager").GetComponent<Manager_CS>();
 		score = gameManager.getPoints();
-		ll = GameObject.Find("Level").GetComponent<levelInfo>();
-		spp = GetComponent<OTTextSprite>();
+		level = GameObject.Find("Level").GetComponent<levelInfo>();
+		scoreText = GetComponent<OTTextSprite>();
 		sh1 = GameObject.Find("shib1").GetComponent<OTSprite>();
 		sh2 = GameObject.Find("shib2").GetComponent<OTSprite>();
 		sh3 = GameObject.Find("shib3").GetComponent<OTSprite>();
@@ -72,7 +72,7 @@ public class adderwin : MonoBehaviour
 		if(UnityEngine.Random.Range(0.1f,0.9f) > 0.5f)
 		{
 			GameObject.Find("manCelWin").GetComponent<OTAnimatingSprite>().animation = win1;
-			bb = true;
+			playedWin1 = true;
 			GameObject.Find("manCelWin").audio.clip = sw1;
 			GameObject.Find("manCelWin").   GetComponent<OTAnimatingSprite>().position = 
 				new Vector2(179,		GameObject.Find("manCelWin").   GetComponent<OTAnimatingSprite>().position.y);
@@ -80,7 +80,7 @@ public class adderwin : MonoBehaviour
 		else
 		{
 			GameObject.Find("manCelWin").GetComponent<OTAnimatingSprite>().animation = win2;
-			bb = false;
+			playedWin1 = false;
 			GameObject.Find("manCelWin").   GetComponent<OTAnimatingSprite>().position = 
 				new Vector2(-179,		GameObject.Find("manCelWin").   GetComponent<OTAnimatingSprite>().position.y + 10);
 			GameObject.Find("manCelWin").audio.clip = sw2;
@@ -119,32 +119,32 @@ public class adderwin : MonoBehaviour
 
 		calculateStars();
 
-		INC = ll.scoreLev3/90;
+		INC = level.scoreLev3/90;
 	}
 
     void calculateStars()
     {
-        if (score >= ll.scoreLev3)
+        if (score >= level.scoreLev3)
         {
-            sc = 4;
+            starScore = 4;
 
         }
-        else if (score >= ll.scoreLev2)
+        else if (score >= level.scoreLev2)
         {
-            sc = 3;
+            starScore = 3;
 
         }
-        else if (score >= ll.scoreLev1)
+        else if (score >= level.scoreLev1)
         {
-            sc = 2;
+            starScore = 2;
 
         }
-        else if (score < ll.scoreLev1)
+        else if (score < level.scoreLev1)
         {
-            sc = 1;
+            starScore = 1;
         }
 
-        string achEvent = "Finished Level  " + (PlayerPrefs.GetInt("stage_sel")+1).ToString() + "_" + PlayerPrefs.GetInt("curlev") + " with " + (sc - 1).ToString() + " stars";
+        string achEvent = "Finished Level  " + (PlayerPrefs.GetInt("stage_sel")+1).ToString() + "_" + PlayerPrefs.GetInt("curlev") + " with " + (starScore - 1).ToString() + " stars";
         try
         {
             FlurryAgent.Instance.logEvent(achEvent);
@@ -159,16 +159,16 @@ public class adderwin : MonoBehaviour
         int prevScore2 = prevScore;
 
 
-        if (localPersStore.GetInt("SCORE_" + (PlayerPrefs.GetInt("stage_sel") + 1).ToString() + "_" + PlayerPrefs.GetInt("curlev").ToString()) < sc)
+        if (localPersStore.GetInt("SCORE_" + (PlayerPrefs.GetInt("stage_sel") + 1).ToString() + "_" + PlayerPrefs.GetInt("curlev").ToString()) < starScore)
         {
-            localPersStore.Set("SCORE_" + (PlayerPrefs.GetInt("stage_sel") + 1).ToString() + "_" + PlayerPrefs.GetInt("curlev").ToString(), sc);
+            localPersStore.Set("SCORE_" + (PlayerPrefs.GetInt("stage_sel") + 1).ToString() + "_" + PlayerPrefs.GetInt("curlev").ToString(), starScore);
             localPersStore.Save();
-            PlayerPrefs.SetInt("SCORE_" + (PlayerPrefs.GetInt("stage_sel") + 1).ToString() + "_" + PlayerPrefs.GetInt("curlev").ToString(), sc);
+            PlayerPrefs.SetInt("SCORE_" + (PlayerPrefs.GetInt("stage_sel") + 1).ToString() + "_" + PlayerPrefs.GetInt("curlev").ToString(), starScore);
 
             Debug.Log("SCORE_" + (PlayerPrefs.GetInt("stage_sel") + 1).ToString() + "_" + PlayerPrefs.GetInt("curlev").ToString());
-            Debug.Log(sc);
+            Debug.Log(starScore);
 
-            string achEvent2 = "Better Level " + (PlayerPrefs.GetInt("stage_sel") + 1).ToString() + "_" + PlayerPrefs.GetInt("curlev") + " with " + (sc - 1).ToString() + " stars";
+            string achEvent2 = "Better Level " + (PlayerPrefs.GetInt("stage_sel") + 1).ToString() + "_" + PlayerPrefs.GetInt("curlev") + " with " + (starScore - 1).ToString() + " stars";
             try
             {
                 FlurryAgent.Instance.logEvent(achEvent2);
@@ -294,7 +294,7 @@ public class adderwin : MonoBehaviour
 	
 	void playLL(OTObject oo)
 	{
-		if(bb)
+		if(playedWin1)
 		{
 			GameObject.Find("manCelWin").GetComponent<OTAnimatingSprite>().animation =  win1loop;
 			GameObject.Find("manCelWin").GetComponent<OTAnimatingSprite>().looping = true;
@@ -310,17 +310,17 @@ public class adderwin : MonoBehaviour
 	
 	void de()
 	{
-		del= false;
+		waiting= false;
 	}
 	
 	void shake()
 	{
-		css ++;
-		SHP/=2;
-		if(css < SHP*2)
+		shakeCount ++;
+		shakePower/=2;
+		if(shakeCount < shakePower*2)
 		{
 			www.transform.localEulerAngles = new Vector3(www.transform.localEulerAngles.x,www.transform.localEulerAngles.y,0f + 
-				                                                  UnityEngine.Random.Range(-SHP,SHP));
+				                                                  UnityEngine.Random.Range(-shakePower,shakePower));
 			Invoke("shake",0.01f);
 		}
 		else 
@@ -328,7 +328,7 @@ public class adderwin : MonoBehaviour
 			www.transform.localEulerAngles = new Vector3(0f,0f,0f);
 			CancelInvoke("shake");
 			OT.view.zoom = 0;
-			css = 0;
+			shakeCount = 0;
 		}
 	}
 	
@@ -340,9 +340,9 @@ public class adderwin : MonoBehaviour
 		puff1.transform.localPosition = sh1.transform.localPosition + new Vector3(0,0,-1);
 		puff1.GetComponent<OTAnimatingSprite>().depth = sh1.GetComponent<OTSprite>().depth + 1;
 		puff1.GetComponent<OTAnimatingSprite>().alpha= 0.5f;
-		float sss = 0.5f;
+		float scale = 0.5f;
 		   var tween5 = new OTTween(puff1.GetComponent<OTAnimatingSprite>(), 0.005f, OTEasing.CubicIn)
-				.Tween( "size", new Vector2(puff1.GetComponent<OTAnimatingSprite>().size.x/sss,puff1.GetComponent<OTAnimatingSprite>().size.y/sss) );
+				.Tween( "size", new Vector2(puff1.GetComponent<OTAnimatingSprite>().size.x/scale,puff1.GetComponent<OTAnimatingSprite>().size.y/scale) );
 	}
 	
 	void ppf2()
@@ -353,9 +353,9 @@ public class adderwin : MonoBehaviour
 		puff1.transform.localPosition = sh2.transform.localPosition + new Vector3(0,0,-1);
 		puff1.GetComponent<OTAnimatingSprite>().depth = sh2.GetComponent<OTSprite>().depth + 1;
 		puff1.GetComponent<OTAnimatingSprite>().alpha= 0.5f;
-		float sss = 0.5f;
+		float scale = 0.5f;
 		   var tween5 = new OTTween(puff1.GetComponent<OTAnimatingSprite>(), 0.005f, OTEasing.CubicIn)
-				.Tween( "size", new Vector2(puff1.GetComponent<OTAnimatingSprite>().size.x/sss,puff1.GetComponent<OTAnimatingSprite>().size.y/sss) );
+				.Tween( "size", new Vector2(puff1.GetComponent<OTAnimatingSprite>().size.x/scale,puff1.GetComponent<OTAnimatingSprite>().size.y/scale) );
 		
 	}
 	
@@ -366,14 +366,14 @@ public class adderwin : MonoBehaviour
 		puff1.transform.localPosition = sh3.transform.localPosition + new Vector3(0,0,-1);
 		puff1.GetComponent<OTAnimatingSprite>().depth = sh3.GetComponent<OTSprite>().depth + 1;
 		puff1.GetComponent<OTAnimatingSprite>().alpha= 0.5f;
-		float sss = 0.5f;
+		float scale = 0.5f;
 		   var tween5 = new OTTween(puff1.GetComponent<OTAnimatingSprite>(), 0.005f, OTEasing.CubicIn)
-				.Tween( "size", new Vector2(puff1.GetComponent<OTAnimatingSprite>().size.x/sss,puff1.GetComponent<OTAnimatingSprite>().size.y/sss) );
+				.Tween( "size", new Vector2(puff1.GetComponent<OTAnimatingSprite>().size.x/scale,puff1.GetComponent<OTAnimatingSprite>().size.y/scale) );
 		
 		
 	}
 	
-	int sc;
+	int starScore;
 
     void SendAppsFlyerEvnt()
     {
@@ -392,11 +392,11 @@ public class adderwin : MonoBehaviour
 	
 	void Update () 
 	{
-		if(del) return;
+		if(waiting) return;
 		cs += Time.deltaTime;
-		audio.clip = mysS;
+		audio.clip = beep;
 		audio.priority = 1;
-		if(int.Parse(spp.text) < score)
+		if(int.Parse(scoreText.text) < score)
 		{
 			if(!audio.isPlaying)
 			{
@@ -406,74 +406,74 @@ public class adderwin : MonoBehaviour
 			    float shu2 = 0.4f;
 			}
 			
-			if(int.Parse(spp.text)+INC<=score)
+			if(int.Parse(scoreText.text)+INC<=score)
 			{
-				spp.text = (int.Parse(spp.text)+INC).ToString();
+				scoreText.text = (int.Parse(scoreText.text)+INC).ToString();
 			}
 			else
 			{
-				spp.text = score.ToString();
+				scoreText.text = score.ToString();
 			}
-			float cqqp = 5;
+			float popScale = 5;
 			
-			if( int.Parse(spp.text) >= ll.scoreLev1 && dtimes<1)
+			if( int.Parse(scoreText.text) >= level.scoreLev1 && starsShown<1)
 			{
 				posO = www.position;
 				sh1.visible = true;
 				Vector2 vv = sh1.size * 1.1f;
-				sh1.size = sh1.size * cqqp;
+				sh1.size = sh1.size * popScale;
 				var tween = new OTTween(sh1, 0.1f, OTEasing.CubicIn)
-					.Tween( "size", new Vector2(sh1.size.x/cqqp,sh1.size.y/cqqp) );
+					.Tween( "size", new Vector2(sh1.size.x/popScale,sh1.size.y/popScale) );
 				sh1.transform.localPosition = new Vector3(sh1.transform.localPosition.x,sh1.transform.localPosition.y,sh1.transform.localPosition.z);
 				
 				sh1.audio.clip = sss;
 				sh1.audio.Play();
 				audio.loop = false;
 				Invoke("ppf1",0.1f);
-				SHP = 4;
+				shakePower = 4;
 				bp = 1;
-				css = 0;
+				shakeCount = 0;
 				Invoke("shake",0.1f);
-				dtimes ++;
+				starsShown ++;
 				
 			}
-			else if( int.Parse(spp.text) >= ll.scoreLev2 && dtimes <2)
+			else if( int.Parse(scoreText.text) >= level.scoreLev2 && starsShown <2)
 			{
 				sh2.visible = true;	
 				Vector2 vv = sh2.size;
-				sh2.size = sh2.size * (cqqp * 1.1f);
+				sh2.size = sh2.size * (popScale * 1.1f);
 				sh2.transform.localPosition = new Vector3(sh2.transform.localPosition.x,sh2.transform.localPosition.y,sh2.transform.localPosition.z);
 				
 				var tween1 = new OTTween(sh2, 0.1f, OTEasing.CubicIn)
-					.Tween( "size", new Vector2(sh2.size.x/cqqp,sh2.size.y/cqqp) );
+					.Tween( "size", new Vector2(sh2.size.x/popScale,sh2.size.y/popScale) );
 				
-				dtimes ++;
+				starsShown ++;
 				sh2.audio.clip = sss;
 				audio.loop = false;
 				sh2.audio.Play();
 				Invoke("ppf2",0.1f);
-				SHP = 7;
+				shakePower = 7;
 				bp = 2;
-				css = 0;
+				shakeCount = 0;
 				Invoke("shake",0.1f);
 			}
-			else if( int.Parse(spp.text) >= ll.scoreLev3 && dtimes < 3)
+			else if( int.Parse(scoreText.text) >= level.scoreLev3 && starsShown < 3)
 			{
 				sh3.visible = true;
 				Vector2 vv = sh3.size;
-				sh3.size = sh3.size * (cqqp * 1.2f);
+				sh3.size = sh3.size * (popScale * 1.2f);
 				sh3.transform.localPosition = new Vector3(sh3.transform.localPosition.x,sh3.transform.localPosition.y,sh3.transform.localPosition.z);
 				
 				var tween2 = new OTTween(sh3, 0.1f, OTEasing.CubicIn)
-					.Tween( "size", new Vector2(sh3.size.x/cqqp,sh3.size.y/cqqp) );
-				dtimes ++;
+					.Tween( "size", new Vector2(sh3.size.x/popScale,sh3.size.y/popScale) );
+				starsShown ++;
 				sh3.audio.clip = sss;
 				audio.loop = false;
 				Invoke("ppf3",0.1f);
-				SHP = 9;
+				shakePower = 9;
 				sh3.audio.Play();
 				bp = 3;
-				css = 0;
+				shakeCount = 0;
 				Invoke("shake",0.1f);
 			}
 		}
@@ -591,14 +591,14 @@ public class adderwin : MonoBehaviour
 		}
 	}
 
-int dtimes;
+int starsShown;
 int bp;
 	float cs;
-	AudioClip mysS;
+	AudioClip beep;
 bool inited = false;
 int INC = 200;
 
 
-bool del = true;
+bool waiting = true;
 
 }

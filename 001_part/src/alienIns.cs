@@ -9,10 +9,10 @@ public class alienIns : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		// Lists the name of every animating sprite in the scene.
-		OTAnimatingSprite [] m =  GameObject.FindObjectsOfType (typeof(OTAnimatingSprite))as OTAnimatingSprite [];
-		foreach(OTAnimatingSprite w in m)
+		OTAnimatingSprite [] sprites =  GameObject.FindObjectsOfType (typeof(OTAnimatingSprite))as OTAnimatingSprite [];
+		foreach(OTAnimatingSprite sprite in sprites)
 		{
-			Debug.Log(w.transform.name);
+			Debug.Log(sprite.transform.name);
 		}
 		
 	}

@@ -22,7 +22,7 @@ public class buttonScript : MonoBehaviour {
 	public GameObject DisablePlaybutton;
 	public GameObject loadingChar;
 	public Texture2D LoggedOut;
-	float taime;
+	float pressTime;
 	WWW www;
 	private PersistentStore localPersStore;
 	public bool playVid;
@@ -173,8 +173,8 @@ public class buttonScript : MonoBehaviour {
 			didMov = false;
 			
 			GameCenterSingleton gc = GameCenterSingleton.Instance;
-			Debug.Log(Time.realtimeSinceStartup-taime);
-			 if((Time.realtimeSinceStartup-taime > 49 && Application.loadedLevelName == "MainMenu") || (Application.loadedLevelName == "MainMenuBUY")){
+			Debug.Log(Time.realtimeSinceStartup-pressTime);
+			 if((Time.realtimeSinceStartup-pressTime > 49 && Application.loadedLevelName == "MainMenu") || (Application.loadedLevelName == "MainMenuBUY")){
 					PlayerPrefs.SetFloat("intro",100.0f);
 					if(gc.IsUserAuthenticated()){if(!gc.IsAchievementComplete("intro")){gc.ReportAchievementProgress("intro", 100.0f);}}
 			 }
@@ -189,7 +189,7 @@ public class buttonScript : MonoBehaviour {
 		if(playVid && pV){
 			pV = false;
 			didMov = true;
-			taime = Time.realtimeSinceStartup;
+			pressTime = Time.realtimeSinceStartup;
 		 	buttDown.visible = false;
 			StartCoroutine(CoroutinePlayMovie());
 		}
@@ -237,7 +237,7 @@ public class buttonScript : MonoBehaviour {
 				buttDown.visible = false;
 				audio.clip = soundUp;
 				didMov = playVid;
-				taime = Time.realtimeSinceStartup;
+				pressTime = Time.realtimeSinceStartup;
 				if(isFB){
 					audio.Play();
 					Debug.Log("OFB");
@@ -356,8 +356,8 @@ public class buttonScript : MonoBehaviour {
 				PlayerPrefs.SetInt("Horizontal",0);
 				Achievement.SetActive(false);
 				LeaderBoard.SetActive(true);
-				Manager_Leaderboard mm2 = new Manager_Leaderboard();
-				mm2.RefreshData();
+				Manager_Leaderboard leaderboard = new Manager_Leaderboard();
+				leaderboard.RefreshData();
 				LeaderBoard.animation.Play("ShowWindow1");
 				
 				
@@ -472,8 +472,8 @@ public class buttonScript : MonoBehaviour {
 		void checkAchievements(string nothing = "")
 		{
 			
-			int[] totalCoins = new int[] {1,12,36,60,100,150,200,264,330,396};
-			string[] achiev = new string[] {"First ShibShib", "12 ShibShibs", "36 ShibShibs", "60 ShibShibs", "100 ShibShibs", "150 ShibShibs", "200 ShibShibs", "264 ShibShibs", "330 ShibShibs", "396 ShibShibs"};
+			int[] thresholds = new int[] {1,12,36,60,100,150,200,264,330,396};
+			string[] achievementNames = new string[] {"First ShibShib", "12 ShibShibs", "36 ShibShibs", "60 ShibShibs", "100 ShibShibs", "150 ShibShibs", "200 ShibShibs", "264 ShibShibs", "330 ShibShibs", "396 ShibShibs"};
 			
 			int totalStars = 0;
 			
@@ -495,11 +495,11 @@ public class buttonScript : MonoBehaviour {
 				}
 			}
 			
-				// Index i of totalCoins is the threshold for achiev[i]; both arrays need the same
+				// Index i of thresholds is the threshold for achievementNames[i]; both arrays need the same
 				// length.
-				for(int i = 0;i<achiev.Length;i++)
+				for(int i = 0;i<achievementNames.Length;i++)
 				{
-					if(totalStars >= totalCoins[i] && localPersStore.GetInt(achiev[i].ToString()) == 1)
+					if(totalStars >= thresholds[i] && localPersStore.GetInt(achievementNames[i].ToString()) == 1)
 					{
 					}
 				}
@@ -507,19 +507,19 @@ public class buttonScript : MonoBehaviour {
 		
 		void calculateHighScoreTotal()
 		{
-			int totalCoins = 0;
+			int totalHighScore = 0;
 			
 			for(int i=1;i<12;i++)
 			{
 				for(int X=1;X<13;X++)
 				{					
 					string scoreString = "HIGH_SCORE_"+i.ToString()+"_"+X.ToString();
-					totalCoins += localPersStore.GetInt(scoreString);
+					totalHighScore += localPersStore.GetInt(scoreString);
 				}
 			}
 			
-			if(totalCoins > 0){
-				Debug.Log("AAAAAAAAAAAAAAAAAAAAAAAAA " + totalCoins);
+			if(totalHighScore > 0){
+				Debug.Log("AAAAAAAAAAAAAAAAAAAAAAAAA " + totalHighScore);
 			}
 		}
 }

@@ -13,22 +13,22 @@ public class cannonSC : MonoBehaviour {
 	int c = 0;
 	public Transform bullet;
 	
-	assetScript faths;
+	assetScript parentAsset;
 	Manager_CS mgr;
 	
-	float pitcher =0;
+	float pitch =0;
 	
 	// Use this for initialization
 	void Start () {
 		
 		mgr = GameObject.Find("Manager").GetComponent<Manager_CS>();
-		faths = transform.parent.GetComponent<assetScript>();
+		parentAsset = transform.parent.GetComponent<assetScript>();
 		
 		if(canShoot == false){
 			return;
 		}
 		
-		pitcher = Random.Range(0.5f,1.5f);
+		pitch = Random.Range(0.5f,1.5f);
 		
 		Invoke("shoot",3f);
 	}
@@ -39,7 +39,7 @@ public class cannonSC : MonoBehaviour {
 		}
 		
 		//if tilted too far
-		if(faths.curState > 0 || transform.parent.rotation.z > 0.1 || transform.parent.rotation.z < -0.1){
+		if(parentAsset.curState > 0 || transform.parent.rotation.z > 0.1 || transform.parent.rotation.z < -0.1){
 			canShoot = false;
 		}
 		
@@ -58,8 +58,8 @@ public class cannonSC : MonoBehaviour {
 		
 	    newBullet.constantForce.relativeForce = new Vector3(0,bulletSpeed,0);
 		
-		pitcher = Random.Range(0.5f,1.5f);
-		newBullet.audio.pitch = pitcher;
+		pitch = Random.Range(0.5f,1.5f);
+		newBullet.audio.pitch = pitch;
 		
 		// Fires numberOfShots bullets shotInterval apart, then waits waitInterval before the next
 		// burst; 3 shots at 0.1 gives bursts of about 0.2 seconds every 3 seconds.

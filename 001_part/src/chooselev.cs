@@ -48,20 +48,20 @@ public class chooselev : MonoBehaviour {
 				audio.clip = soundDown;
 				audio.Play();
 				
-				string f ="";
+				string levelName ="";
 				
 				// Both branches build the same name; stage_sel is zero-based, so stage 0, level 3
 				// gives "NELevel_1_3".
 				if(PlayerPrefs.GetInt("stage_sel")+1 < 9999){
-					f = "NELevel_" +  (PlayerPrefs.GetInt("stage_sel")+1).ToString() + "_" + L.ToString();
+					levelName = "NELevel_" +  (PlayerPrefs.GetInt("stage_sel")+1).ToString() + "_" + L.ToString();
 				}else{
-					f = "NELevel_" +  (PlayerPrefs.GetInt("stage_sel")+1).ToString() + "_" + L.ToString();
+					levelName = "NELevel_" +  (PlayerPrefs.GetInt("stage_sel")+1).ToString() + "_" + L.ToString();
 				}
 				OTTween ot = new OTTween(GameObject.Find("blapla").renderer.material, 0.5f, OTEasing.Linear).Tween("color", new Color(1f,1f,1f,1f));
 				
 				PlayerPrefs.SetString("emp","emptySceneLoading2");
 				PlayerPrefs.SetInt("curlev",L);
-				PlayerPrefs.SetString("tolev",f);
+				PlayerPrefs.SetString("tolev",levelName);
 				
 				string scoreString = "SCORE_"+(PlayerPrefs.GetInt("stage_sel")+1).ToString()+"_"+(L-1).ToString();
 				string keyHighScore = "HIGH_SCORE_"+(PlayerPrefs.GetInt("stage_sel")+1).ToString()+"_"+(L-1).ToString();

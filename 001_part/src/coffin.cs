@@ -28,9 +28,9 @@ public class coffin : MonoBehaviour {
 					Invoke("aaa",3.5f);
 					
 					GameCenterSingleton gc = GameCenterSingleton.Instance;
-					string coinString = "coffin";
-					PlayerPrefs.SetFloat(coinString, 100.0f);
-					if(gc.IsUserAuthenticated()){if(!gc.IsAchievementComplete(coinString)){gc.ReportAchievementProgress(coinString, 100.0f);}}
+					string achievementId = "coffin";
+					PlayerPrefs.SetFloat(achievementId, 100.0f);
+					if(gc.IsUserAuthenticated()){if(!gc.IsAchievementComplete(achievementId)){gc.ReportAchievementProgress(achievementId, 100.0f);}}
 				}
 			}
 	}

@@ -16,7 +16,7 @@ public class countbut : MonoBehaviour {
 	public OTSprite buttDown;
 	public OTSprite background;
 	public Texture unlockBG;
-	countrysel cc;
+	countrysel pager;
 	
 	private PersistentStore localPersStore;
 
@@ -31,7 +31,7 @@ public class countbut : MonoBehaviour {
 	private GameObject OpenIABListener;
 	private OpenIABTest openIABObj;
 	private bool allowedEntry;
-	private float ffg;
+	private float aspect;
 	
 	public AudioClip soundDown;
 
@@ -39,8 +39,8 @@ public class countbut : MonoBehaviour {
 	public AudioClip LockShaking;
 
   	bool down;
-	int nn;
-	Transform tt;
+	int shakeCount;
+	Transform lockTransform;
 	Vector3 tpos;
 
   	public void finishedConnecting()
@@ -118,16 +118,16 @@ public class countbut : MonoBehaviour {
 		
 		// Aspect ratio relative to 4:3. A 1024x768 screen gives 1.0 and leaves the background as
 		// is. A 1920x1080 screen gives 1.777 * 0.75 = 1.333, widening it by a third.
-		ffg = (float)Screen.width/(float)Screen.height*768f/1024f;
+		aspect = (float)Screen.width/(float)Screen.height*768f/1024f;
 		
 		// Expects the background to be the parent's second child.
-		GameObject tmpBG = transform.parent.GetChild(1).gameObject;
-		tmpBG.GetComponent<OTSprite>().size = new Vector2( ffg*tmpBG.GetComponent<OTSprite>().size.x*1f,1f*tmpBG.GetComponent<OTSprite>().size.y*1f);
+		GameObject backdrop = transform.parent.GetChild(1).gameObject;
+		backdrop.GetComponent<OTSprite>().size = new Vector2( aspect*backdrop.GetComponent<OTSprite>().size.x*1f,1f*backdrop.GetComponent<OTSprite>().size.y*1f);
 		
 		GetComponent<OTSprite>().onInput = OnInput;
 		
 		buttDown.visible = false;
-		cc = GameObject.Find("Main Camera").GetComponent<countrysel>();
+		pager = GameObject.Find("Main Camera").GetComponent<countrysel>();
 		
 		GetComponent<OTSprite>().onMouseExitOT = onDragEnd;
 		if(!GetComponent<AudioSource>())
@@ -160,7 +160,7 @@ public class countbut : MonoBehaviour {
 	/// </summary>
 	void onDragEnd(OTObject owner)
 	{
-		cc.allow = true;
+		pager.allow = true;
 			if(!unlocked)
 			{
 				buttDown.visible = false;
@@ -211,8 +211,8 @@ public class countbut : MonoBehaviour {
         {
           using(AndroidJavaObject obj_Activity = cls_UnityPlayer.GetStatic<AndroidJavaObject>("currentActivity"))
           {
-            AndroidJavaClass cls_AndroidJavaClass = new AndroidJavaClass("com.quaravel.shibshibwar.UnityPlayerNativeActivity");
-            cls_AndroidJavaClass.CallStatic("awardQuaravelAchievement",new object[]{x});
+            AndroidJavaClass pluginClass = new AndroidJavaClass("com.quaravel.shibshibwar.UnityPlayerNativeActivity");
+            pluginClass.CallStatic("awardQuaravelAchievement",new object[]{x});
           }
         }
       }
@@ -225,8 +225,8 @@ public class countbut : MonoBehaviour {
 			{
 				using(AndroidJavaObject obj_Activity = cls_UnityPlayer.GetStatic<AndroidJavaObject>("currentActivity"))
 				{
-					AndroidJavaClass cls_AndroidJavaClass = new AndroidJavaClass("com.quaravel.shibshibwar.UnityPlayerNativeActivity");
-					cls_AndroidJavaClass.CallStatic("SyncAchievements");
+					AndroidJavaClass pluginClass = new AndroidJavaClass("com.quaravel.shibshibwar.UnityPlayerNativeActivity");
+					pluginClass.CallStatic("SyncAchievements");
 				}
 			}
 			
@@ -236,24 +236,24 @@ public class countbut : MonoBehaviour {
 			checkAchievements();
 		}
 		private void calculateHighScoreTotal(){
-			int invokeVal=0;
+			int totalHighScore=0;
 			for(int i=1;i<=11;i++)
 			{
 				for(int j=1;j<=12;j++)
 				{
 					string key = "HIGH_SCORE_"+i+"_"+j;
-					invokeVal+=localPersStore.GetInt(key);
+					totalHighScore+=localPersStore.GetInt(key);
 				}
 			}
 			// A zero total is never reported.
-			if(invokeVal > 0)
+			if(totalHighScore > 0)
 			{
 				using(AndroidJavaClass cls_UnityPlayer = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
 				{
 					using(AndroidJavaObject obj_Activity = cls_UnityPlayer.GetStatic<AndroidJavaObject>("currentActivity"))
 					{
-						AndroidJavaClass cls_AndroidJavaClass = new AndroidJavaClass("com.quaravel.shibshibwar.UnityPlayerNativeActivity");
-						cls_AndroidJavaClass.CallStatic("setQuaravelScore",new object[]{invokeVal});
+						AndroidJavaClass pluginClass = new AndroidJavaClass("com.quaravel.shibshibwar.UnityPlayerNativeActivity");
+						pluginClass.CallStatic("setQuaravelScore",new object[]{totalHighScore});
 					}
 				}
 			}
@@ -306,7 +306,7 @@ private void CheckCountryPurchases()
 				if(unlocked)
 			      buttDown.visible = true;
 				// Stops the pager from swiping while the button is held.
-				cc.allow = false;
+				pager.allow = false;
 			}
 			
 			if(Input.GetMouseButtonUp(0))
@@ -318,27 +318,27 @@ private void CheckCountryPurchases()
 			
 				// Counts as a tap only if the drag stayed small. On a 2048-pixel-wide screen that
 				// means within ±180 and no more than 60 to the right.
-				if(cc.diff < -90*Screen.width/1024f || cc.diff > 90*Screen.width/1024f)
+				if(pager.diff < -90*Screen.width/1024f || pager.diff > 90*Screen.width/1024f)
 					return;
 			
 				// The press must have started on this button.
 				if(!down)
 					return;
 			
-				if(cc.diff > 30*Screen.width/1024f)
+				if(pager.diff > 30*Screen.width/1024f)
 					return;
 
 				down = false;
 			
-				cc.allow = true;
+				pager.allow = true;
 				if(!unlocked)
 				{
 					buttDown.visible = false;
 				}
 			
-			GameInstances.instance.selectedCountry = cc.curpage;
+			GameInstances.instance.selectedCountry = pager.curpage;
 			// countrysel.Start reads this back to reopen on the same page.
-			PlayerPrefs.SetInt("stage_sel",cc.curpage);
+			PlayerPrefs.SetInt("stage_sel",pager.curpage);
 			
 			Invoke("lod_evsavik", 0);
 			
@@ -362,12 +362,12 @@ private void CheckCountryPurchases()
 		// The lock to shake is the parent's fourth child when there is one, else the child named
 		// "lock" on pages above 0.
 		if(transform.parent.childCount > 3)
-			tt = transform.parent.GetChild(3);
+			lockTransform = transform.parent.GetChild(3);
 		
 		else
 		{
 			if(GameObject.Find("Main Camera").GetComponent<countrysel>().curpage > 0)
-			tt = transform.parent.FindChild("lock");
+			lockTransform = transform.parent.FindChild("lock");
 		}
 		if(GameObject.Find("Main Camera").GetComponent<countrysel>().curpage > 0){
 			shake();
@@ -376,30 +376,30 @@ private void CheckCountryPurchases()
 	
 	void shake()
 	{
-		nn++;
+		shakeCount++;
 		
 		float range = 2.5f;
 		
-		// Tilts the lock to a random angle within ±11 degrees on each call until nn reaches 20. It
-		// then levels the lock and clears nn for the next shake.
-		if(nn < 20)
+		// Tilts the lock to a random angle within ±11 degrees on each call until shakeCount reaches 20.
+		// It then levels the lock and clears shakeCount for the next shake.
+		if(shakeCount < 20)
 		{
-			tt.localEulerAngles = new Vector3(tt.localEulerAngles.x, tt.localEulerAngles.y,0+UnityEngine.Random.Range(-11f,11f));
+			lockTransform.localEulerAngles = new Vector3(lockTransform.localEulerAngles.x, lockTransform.localEulerAngles.y,0+UnityEngine.Random.Range(-11f,11f));
 
 			Invoke("shake",.01f);
 			
 		}
 		else
 		{
-			nn = 0;
-			tt.localEulerAngles = new Vector3(0,0,0);
+			shakeCount = 0;
+			lockTransform.localEulerAngles = new Vector3(0,0,0);
 			CancelInvoke("shake");
 		}
 	}
 	
 	void lod() {
 		
-		if(cc.curpage < 1)
+		if(pager.curpage < 1)
 		{
 			if(
 			PlayerPrefs.GetInt("bought",0)==1
@@ -449,13 +449,13 @@ private void CheckCountryPurchases()
 
 		// Page 0 always opens. Other pages need Unlocked_<page> = 1, or they go to the purchase
 		// popup.
-		if(cc.curpage<=0)
+		if(pager.curpage<=0)
 		{
 			Application.LoadLevelAsync("levelSelect2");
 		}
-		else if(cc.curpage > 0)
+		else if(pager.curpage > 0)
 		{	
-			if(PlayerPrefs.GetInt("Unlocked_"+cc.curpage,0)==1)
+			if(PlayerPrefs.GetInt("Unlocked_"+pager.curpage,0)==1)
 			{
 				Application.LoadLevelAsync("levelSelect2");
 			}

@@ -10,8 +10,8 @@ public class countrysel : MonoBehaviour {
 	
 	GameObject[] pages;
 	public GameObject[] cs;
-	int nn;
-	Transform tt;
+	int shakeCount;
+	Transform lockTransform;
 	
 	Vector3 tpos;
 	float initX;
@@ -25,7 +25,7 @@ public class countrysel : MonoBehaviour {
 	/// <summary>
 	/// One tween slot per page, so at most 11 objects may carry the "count" tag.
 	/// </summary>
-	OTTween[] pgs = new OTTween[11];
+	OTTween[] pageTweens = new OTTween[11];
 	OTTween tween1, tween2, tween3;
 	
 	int optT;
@@ -70,13 +70,13 @@ public class countrysel : MonoBehaviour {
 	{
 	}
 	
-	public void moveTo(int g)
+	public void moveTo(int offset)
 	{
-		// Shifts by g pages. The dot indicator moves 50 units per page.
-		float moveValue = g*1024;
-		inc = g;
-		curpage = curpage+g;
-		newP += g;
+		// Shifts by offset pages. The dot indicator moves 50 units per page.
+		float moveValue = offset*1024;
+		inc = offset;
+		curpage = curpage+offset;
+		newP += offset;
 		GameObject.Find("bigdot").transform.position = new Vector3(GameObject.Find("bigdot").transform.position.x + inc*50,GameObject.Find("bigdot").transform.position.y,GameObject.Find("bigdot").transform.position.z);
 		
 		foreach(GameObject tmp in pages)
@@ -96,22 +96,22 @@ public class countrysel : MonoBehaviour {
 		tween2 = new OTTween(cs[curpage].transform.GetChild(1).GetComponent <OTSprite>() , .005f, OTEasing.StrongOut).Tween("depth", 10);
 		tween3 = new OTTween(cs[curpage].transform.GetChild(1).GetComponent <OTSprite>() , .005f, OTEasing.StrongOut).Tween("depth", 10);
 		pages = GameObject.FindGameObjectsWithTag("count");
-	  	// t is the last chosen page. For t ≥ 1, moveValue ≤ -1000 takes the first branch. For t =
-	  	// 0 nothing moves.
-	  	int t = PlayerPrefs.GetInt("stage_sel");
+	  	// lastPage is the last chosen page. For lastPage ≥ 1, moveValue ≤ -1000 takes the first branch.
+	  	// For lastPage = 0 nothing moves.
+	  	int lastPage = PlayerPrefs.GetInt("stage_sel");
 	  	Invoke("A", .1f);
 	  	mainCAM = Camera.main.transform;
 	  	isDragging = false;
-	  	float moveValue = -t *1000 ;
+	  	float moveValue = -lastPage *1000 ;
         moving = true;
         Invoke("nomov",1f);
         if(moveValue < -65)
         {
 	        	if(curpage<countriesCount)
 	  			{
-					// This equals t. With curpage starting at 0 and t = 3, the page at x = 0
+					// This equals lastPage. With curpage starting at 0 and lastPage = 3, the page at x = 0
 					// tweens to round(-1) * 1024 - 2 * 1024 = -3072, three pages left.
-					inc = 1*(t+1) -1;
+					inc = 1*(lastPage+1) -1;
 					curpage +=inc;
 					
 					GameObject.Find("bigdot").transform.position = new Vector3(GameObject.Find("bigdot").transform.position.x + inc*50,GameObject.Find("bigdot").transform.position.y,GameObject.Find("bigdot").transform.position.z);
@@ -129,10 +129,10 @@ public class countrysel : MonoBehaviour {
         }
         else if(moveValue > 65)
         {
-        	Debug.Log(t);
+        	Debug.Log(lastPage);
 	        	if(curpage>=0)
 	  			{
-					inc = -1*(t+1);
+					inc = -1*(lastPage+1);
 					curpage +=inc;
 					
 					GameObject.Find("bigdot").transform.position = new Vector3(GameObject.Find("bigdot").transform.position.x + inc*50,GameObject.Find("bigdot").transform.position.y,GameObject.Find("bigdot").transform.position.z);
@@ -169,32 +169,32 @@ public class countrysel : MonoBehaviour {
 		sound.Volume(1f);
 		if(PlayerPrefs.GetInt("mSFX",0)!=1)
 			sound.PlayClone();
-		string placename2 = "lock-"+GameObject.Find("Main Camera").GetComponent<countrysel>().curpage;
+		string lockName = "lock-"+GameObject.Find("Main Camera").GetComponent<countrysel>().curpage;
 		
 		// The lock object must be named "lock-<page>".
-		tt = GameObject.Find(placename2).transform;
+		lockTransform = GameObject.Find(lockName).transform;
   		shake();
 	}
 	
 	void shake()
 	{
-		nn++;
+		shakeCount++;
 		
 		float range = 2.5f;
 		
-		// Jitters the lock by up to ±2.5 units per axis on each call until nn reaches 150. It then
-		// puts the lock back at (0, 0, -99) and clears nn.
-		if(nn < 150)
+		// Jitters the lock by up to ±2.5 units per axis on each call until shakeCount reaches 150. It
+		// then puts the lock back at (0, 0, -99) and clears shakeCount.
+		if(shakeCount < 150)
 		{
-			tt.position = new Vector3(tt.position.x+UnityEngine.Random.Range(-range,range), tt.position.y+UnityEngine.Random.Range(-range,range), tt.position.z);
+			lockTransform.position = new Vector3(lockTransform.position.x+UnityEngine.Random.Range(-range,range), lockTransform.position.y+UnityEngine.Random.Range(-range,range), lockTransform.position.z);
 
 			Invoke("shake",.01f);
 			
 		}
 		else
 		{
-			nn = 0;
-			tt.localPosition = new Vector3(0,0,-99);
+			shakeCount = 0;
+			lockTransform.localPosition = new Vector3(0,0,-99);
 			CancelInvoke("shake");
 		}
 	}
@@ -271,7 +271,7 @@ public class countrysel : MonoBehaviour {
 			{
 				CancelInvoke("newPP");
 				
-				int siigh = -1;
+				int slot = -1;
 				
 				// optT records which release branch made the running tweens. Branches 1 and 3
 				// filled one slot per page; the others used only slot 0.
@@ -279,32 +279,32 @@ public class countrysel : MonoBehaviour {
 				{
 					foreach(GameObject tmp in pages)
 				  	{
-				  		siigh++;
-				  		if(pgs[siigh]!= null)
-				  		if(pgs[siigh].isRunning)
-				  			pgs[siigh].Stop();
+				  		slot++;
+				  		if(pageTweens[slot]!= null)
+				  		if(pageTweens[slot].isRunning)
+				  			pageTweens[slot].Stop();
 				  	}
 				}
 				
 				
 				else if(optT == 2)
 				{
-					siigh = 0;
+					slot = 0;
 		
-		  				if(pgs[siigh]!= null)
-				  		if(pgs[siigh].isRunning)
-				  			pgs[siigh].Stop();
+		  				if(pageTweens[slot]!= null)
+				  		if(pageTweens[slot].isRunning)
+				  			pageTweens[slot].Stop();
 				}
 				else if(optT == 3)
 				{
 					foreach(GameObject tmp in pages)
 				  	{
 				  		
-				  		siigh++;
+				  		slot++;
 				
-				  		if(pgs[siigh]!= null)
-				  		if(pgs[siigh].isRunning)
-				  			pgs[siigh].Stop();
+				  		if(pageTweens[slot]!= null)
+				  		if(pageTweens[slot].isRunning)
+				  			pageTweens[slot].Stop();
 				  			
 				  		optT = 3;
 				  		
@@ -313,18 +313,18 @@ public class countrysel : MonoBehaviour {
 				else if(optT == 4)
 				{
 					
-					siigh = 0;
-		  				if(pgs[siigh]!= null)
-				  		if(pgs[siigh].isRunning)
-				  			pgs[siigh].Stop();
+					slot = 0;
+		  				if(pageTweens[slot]!= null)
+				  		if(pageTweens[slot].isRunning)
+				  			pageTweens[slot].Stop();
 				}
 				else if(optT == 5)
 				{
 					GameObject actC = cs[curpage];
-					siigh = 0;
-						if(pgs[siigh]!= null)
-				  		if(pgs[siigh].isRunning)
-				  			pgs[siigh].Stop();					
+					slot = 0;
+						if(pageTweens[slot]!= null)
+				  		if(pageTweens[slot].isRunning)
+				  			pageTweens[slot].Stop();					
 				}
 				
 				// Commits the pending page now instead of waiting for the delayed newPP.
@@ -348,7 +348,7 @@ public class countrysel : MonoBehaviour {
 				moving = true;
         		Invoke("nomov",1f);
         
-				int swnt = -1;
+				int slot = -1;
 				
 				// A drag beyond 65 units turns the page. Shorter drags snap back.
 				if(moveValue < -65)
@@ -368,12 +368,12 @@ public class countrysel : MonoBehaviour {
 						optT = 1;
 						foreach(GameObject tmp in pages)
 				  		{
-				  			swnt++;
+				  			slot++;
 				  			
 				  			// The +512 bias rounds toward the next page. After a 200-unit drag,
 				  			// the next page at x = 824 gives round(312 / 1024) = 0 and lands
 				  			// centred, while the current page at -200 lands at -1024.
-				  			pgs[swnt] = new OTTween(tmp.transform, 1f, OTEasing.StrongOut).Tween("position", new Vector3( Mathf.Round( ( 512 + tmp.transform.position.x - 1024)/1024 )*1024 , 0f, 785.2034f));
+				  			pageTweens[slot] = new OTTween(tmp.transform, 1f, OTEasing.StrongOut).Tween("position", new Vector3( Mathf.Round( ( 512 + tmp.transform.position.x - 1024)/1024 )*1024 , 0f, 785.2034f));
 				  			dis();
 				  		}
 		  			}
@@ -381,7 +381,7 @@ public class countrysel : MonoBehaviour {
 			  		{
 			  			GameObject actC = cs[countriesCount];
 			
-		  			pgs[0] = new OTTween(actC.transform, 1f, OTEasing.StrongOut).Tween("position", new Vector3( Mathf.Round( ( 512 + actC.transform.position.x )/1024 )*1024 , 0f, 785.2034f));
+		  			pageTweens[0] = new OTTween(actC.transform, 1f, OTEasing.StrongOut).Tween("position", new Vector3( Mathf.Round( ( 512 + actC.transform.position.x )/1024 )*1024 , 0f, 785.2034f));
 		  			optT = 2;
 			  		}
 				}
@@ -399,8 +399,8 @@ public class countrysel : MonoBehaviour {
 						
 						foreach(GameObject tmp in pages)
 				  		{
-				  		swnt++;
-				  			pgs[swnt] = new OTTween(tmp.transform, 1f, OTEasing.StrongOut).Tween("position", new Vector3( Mathf.Round( ( -512 + tmp.transform.position.x + 1024 )/1024 )*1024 , 0f, 785.2034f));
+				  		slot++;
+				  			pageTweens[slot] = new OTTween(tmp.transform, 1f, OTEasing.StrongOut).Tween("position", new Vector3( Mathf.Round( ( -512 + tmp.transform.position.x + 1024 )/1024 )*1024 , 0f, 785.2034f));
 				  			dis();
 				  			optT = 3;
 				  		}
@@ -409,7 +409,7 @@ public class countrysel : MonoBehaviour {
 			  		{
 			  			GameObject actC = cs[0];
 			
-		  			pgs[0] = new OTTween(actC.transform, 1f, OTEasing.StrongOut).Tween("position", new Vector3( Mathf.Round( ( -512 + actC.transform.position.x )/1024 )*1024 , 0f, 785.2034f));
+		  			pageTweens[0] = new OTTween(actC.transform, 1f, OTEasing.StrongOut).Tween("position", new Vector3( Mathf.Round( ( -512 + actC.transform.position.x )/1024 )*1024 , 0f, 785.2034f));
 		  			
 		  			optT = 4;
 		  		}
@@ -421,7 +421,7 @@ public class countrysel : MonoBehaviour {
 					
 					GameObject actC = cs[curpage];
 					// No page change: the current page snaps to the nearest multiple of 1024.
-					pgs[0] = new OTTween(actC.transform, 1f, OTEasing.StrongOut).Tween("position", new Vector3( Mathf.Round( ( actC.transform.position.x - Screen.width*0 )/1024 )*1024 , 0f, 785.2034f));
+					pageTweens[0] = new OTTween(actC.transform, 1f, OTEasing.StrongOut).Tween("position", new Vector3( Mathf.Round( ( actC.transform.position.x - Screen.width*0 )/1024 )*1024 , 0f, 785.2034f));
 					optT = 5;
 						
 				}

@@ -3,13 +3,13 @@ using UnityEngine;
 
 public class playm2 : MonoBehaviour
 {
- private GameObject ilovecode;
+ private GameObject marker;
  private bool once;
- private bool ro;
+ private bool loading;
 	// Use this for initialization
  private void Awake()
  {
-  ilovecode = GameObject.Find("dd");
+  marker = GameObject.Find("dd");
  }
  protected IEnumerator CoroutinePlayMovie()
  {
@@ -19,19 +19,19 @@ public class playm2 : MonoBehaviour
 
  private void Update()
  {
-  // Loads only after the marker has been hidden once and is visible again, and ro stops a second
+  // Loads only after the marker has been hidden once and is visible again, and loading stops a second
   // load. A missing "bought" key reads as 0, so the free menu loads.
-  if(ilovecode.renderer.isVisible&&once&&!ro&&PlayerPrefs.GetInt("bought",0)==1)
+  if(marker.renderer.isVisible&&once&&!loading&&PlayerPrefs.GetInt("bought",0)==1)
   {
-   ro = true;
+   loading = true;
    Application.LoadLevelAsync("MainMenuBUY");
   }
-  if(ilovecode.renderer.isVisible&&once&&!ro&&PlayerPrefs.GetInt("bought",0)!=1)
+  if(marker.renderer.isVisible&&once&&!loading&&PlayerPrefs.GetInt("bought",0)!=1)
   {
-   ro = true;
+   loading = true;
    Application.LoadLevelAsync("MainMenu");
   }
-  if (!ilovecode.renderer.isVisible)
+  if (!marker.renderer.isVisible)
   {
    once = true;
   }

@@ -32,7 +32,7 @@ public class pressPauser : MonoBehaviour {
 	
 	public OTSprite buttDownO;
 	
-	string aM;
+	string nextLevel;
 	
 	void Start () {
 		loadingChar = GameObject.Find ("LoadingChar");
@@ -170,8 +170,8 @@ public class pressPauser : MonoBehaviour {
 					}
 					string levelSel = string.Empty + stage_sell + "-" + PlayerPrefs.GetInt ("curlev").ToString ();
 					string levelCode = "HIGH_SCORE_" + (PlayerPrefs.GetInt ("stage_sel")+1) + "_" + PlayerPrefs.GetInt ("curlev");
-					using (AndroidJavaClass alassAct = new AndroidJavaClass("com.mivirix.iab.IAB"))
-						alassAct.CallStatic("showTweet", "Check out my score in Level "+levelSel+": "+GameObject.Find ("Manager").GetComponent<Manager_CS>().getPoints().ToString () +
+					using (AndroidJavaClass iab = new AndroidJavaClass("com.mivirix.iab.IAB"))
+						iab.CallStatic("showTweet", "Check out my score in Level "+levelSel+": "+GameObject.Find ("Manager").GetComponent<Manager_CS>().getPoints().ToString () +
 							" (Best: " + localPersStore.GetInt(levelCode).ToString() +
 							"). Play ShibShib War now!");
 				}
@@ -363,7 +363,7 @@ public class pressPauser : MonoBehaviour {
 					
 					GameObject.Find ("Manager").GetComponent<Manager_CS>().cancelall();
 					
-					aM = lvl;
+					nextLevel = lvl;
 					// This loads the level directly rather than going through emptyScene.
 					ISN();
 				}
@@ -406,8 +406,8 @@ public class pressPauser : MonoBehaviour {
 				} else {
 					audio.clip = soundDown;
 					audio.Play ();
-					using (AndroidJavaClass alassAct = new AndroidJavaClass("com.unity3d.player.UnityPlayer")) {
-						using (AndroidJavaObject objActivity = alassAct.GetStatic<AndroidJavaObject>("currentActivity")) {
+					using (AndroidJavaClass unityPlayer = new AndroidJavaClass("com.unity3d.player.UnityPlayer")) {
+						using (AndroidJavaObject objActivity = unityPlayer.GetStatic<AndroidJavaObject>("currentActivity")) {
 							using (AndroidJavaClass plugClass = new AndroidJavaClass("com.palringo.shibshibwar.UnityPlayerNativeActivity"))
 								plugClass.CallStatic ("requesPalringotToken");
 						}
@@ -514,7 +514,7 @@ public class pressPauser : MonoBehaviour {
 				}
 				GameObject.Find ("Manager").GetComponent<Manager_CS>().cancelall();
 		
-		Application.LoadLevel (aM);
+		Application.LoadLevel (nextLevel);
 	}
 	
 	void ISR () {
@@ -568,8 +568,8 @@ public class pressPauser : MonoBehaviour {
 		for (int i=0; i < total_messages.Length; i++) {
 			// A stored value of 1 marks the achievement as earned.
 			if (localPersStore.GetInt (total_messages[i].ToString()) == 1) {
-				using (AndroidJavaClass alassAct = new AndroidJavaClass("com.unity3d.player.UnityPlayer")) {
-					using (AndroidJavaObject objActivity = alassAct.GetStatic<AndroidJavaObject>("currentActivity")) {
+				using (AndroidJavaClass unityPlayer = new AndroidJavaClass("com.unity3d.player.UnityPlayer")) {
+					using (AndroidJavaObject objActivity = unityPlayer.GetStatic<AndroidJavaObject>("currentActivity")) {
 						using (AndroidJavaClass plugClass = new AndroidJavaClass("com.palringo.shibshibwar.UnityPlayerNativeActivity"))
 							plugClass.CallStatic ("awardPalringoAchievement",i);
 					}
@@ -609,8 +609,8 @@ public class pressPauser : MonoBehaviour {
 	/// </summary>
 	void SyncAchivements() {
 		
-		using (AndroidJavaClass alassAct = new AndroidJavaClass("com.unity3d.player.UnityPlayer")) {
-			using (AndroidJavaObject objActivity = alassAct.GetStatic<AndroidJavaObject>("currentActivity")) {
+		using (AndroidJavaClass unityPlayer = new AndroidJavaClass("com.unity3d.player.UnityPlayer")) {
+			using (AndroidJavaObject objActivity = unityPlayer.GetStatic<AndroidJavaObject>("currentActivity")) {
 				using (AndroidJavaClass plugClass = new AndroidJavaClass("com.palringo.shibshibwar.UnityPlayerNativeActivity"))
 					plugClass.CallStatic ("SyncAchievements");
 			}
@@ -658,8 +658,8 @@ public class pressPauser : MonoBehaviour {
 		// A zero total is never sent.
 		if (totalScore>0)
 		{
-			using (AndroidJavaClass alassAct = new AndroidJavaClass("com.unity3d.player.UnityPlayer")) {
-				using (AndroidJavaObject objActivity = alassAct.GetStatic<AndroidJavaObject>("currentActivity")) {
+			using (AndroidJavaClass unityPlayer = new AndroidJavaClass("com.unity3d.player.UnityPlayer")) {
+				using (AndroidJavaObject objActivity = unityPlayer.GetStatic<AndroidJavaObject>("currentActivity")) {
 					using (AndroidJavaClass plugClass = new AndroidJavaClass("com.palringo.shibshibwar.UnityPlayerNativeActivity"))
 						plugClass.CallStatic ("setPalringoScore", totalScore);
 				}

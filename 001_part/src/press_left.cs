@@ -9,8 +9,8 @@ public class press_left : MonoBehaviour {
 	OTSprite cog;
 	OTSprite music;
 	OTSprite sfx;
-	OTSprite gc;
-	OTSprite lb;
+	OTSprite mail;
+	OTSprite vid;
 	bool open;
 	GameObject palringoA;
 	GameObject palringoL;
@@ -21,10 +21,10 @@ public class press_left : MonoBehaviour {
 	/// <summary>
 	/// Resting positions are taken in Start, so every close puts the buttons back where they began.
 	/// </summary>
-	float p1;
-	float p2;
-	float poy1;
-	float poy2;
+	float sfxX;
+	float musicX;
+	float mailY;
+	float vidY;
 
 
 
@@ -35,16 +35,16 @@ public class press_left : MonoBehaviour {
 		cog =this.transform.FindChild("cog").GetComponent<OTSprite>();
 		sfx = GameObject.Find("sfx").GetComponent<OTSprite>();
 		music =  GameObject.Find("music").GetComponent<OTSprite>();
-		gc = GameObject.Find("mail").GetComponent<OTSprite>();
-		lb = GameObject.Find("vid").GetComponent<OTSprite>();
+		mail = GameObject.Find("mail").GetComponent<OTSprite>();
+		vid = GameObject.Find("vid").GetComponent<OTSprite>();
 		
-		poy1 = gc.position.y;
-		poy2 = lb.position.y;
+		mailY = mail.position.y;
+		vidY = vid.position.y;
 
 		if(!this.GetComponent(typeof(AudioSource))){this.gameObject.AddComponent<AudioSource>();}
 		
-		p1 = sfx.position.x;
-		p2 = music.position.x;
+		sfxX = sfx.position.x;
+		musicX = music.position.x;
 
 	
 	}
@@ -73,13 +73,13 @@ public class press_left : MonoBehaviour {
 				OTTween t2 = new OTTween((object)sfx,0.3f,OTEasing.StrongOut);
 				// The buttons fan out by 100 and 200 units so they never overlap each other when
 				// open.
-				t2.Tween("position",new Vector2(this.p1+100,sfx.position.y));
+				t2.Tween("position",new Vector2(this.sfxX+100,sfx.position.y));
 				OTTween t3 = new OTTween((object)music,0.3f,OTEasing.StrongOut);
-				t3.Tween("position",new Vector2(this.p2+200,music.position.y));
-				OTTween t4 = new OTTween((object)gc,0.3f,OTEasing.StrongOut);
-				t4.Tween("position",new Vector2(gc.position.x,poy1+100));
-				OTTween t5 = new OTTween((object)lb,0.3f,OTEasing.StrongOut);
-				t5.Tween("position",new Vector2(lb.position.x,poy2+200));
+				t3.Tween("position",new Vector2(this.musicX+200,music.position.y));
+				OTTween t4 = new OTTween((object)mail,0.3f,OTEasing.StrongOut);
+				t4.Tween("position",new Vector2(mail.position.x,mailY+100));
+				OTTween t5 = new OTTween((object)vid,0.3f,OTEasing.StrongOut);
+				t5.Tween("position",new Vector2(vid.position.x,vidY+200));
 
 			}else
 			{
@@ -93,13 +93,13 @@ public class press_left : MonoBehaviour {
 				OTTween t1 = new OTTween((object)cog,0.3f,OTEasing.StrongOut);
 				t1.Tween("rotation",720);
 				OTTween t2 = new OTTween((object)sfx,0.3f,OTEasing.StrongOut);
-				t2.Tween("position",new Vector2(this.p1,sfx.position.y));
+				t2.Tween("position",new Vector2(this.sfxX,sfx.position.y));
 				OTTween t3 = new OTTween((object)music,0.3f,OTEasing.StrongOut);
-				t3.Tween("position",new Vector2(this.p2,music.position.y));
-				OTTween t4 = new OTTween((object)gc,0.3f,OTEasing.StrongOut);
-				t4.Tween("position",new Vector2(gc.position.x,poy1));
-				OTTween t5 = new OTTween((object)lb,0.3f,OTEasing.StrongOut);
-				t5.Tween("position",new Vector2(lb.position.x,poy2));
+				t3.Tween("position",new Vector2(this.musicX,music.position.y));
+				OTTween t4 = new OTTween((object)mail,0.3f,OTEasing.StrongOut);
+				t4.Tween("position",new Vector2(mail.position.x,mailY));
+				OTTween t5 = new OTTween((object)vid,0.3f,OTEasing.StrongOut);
+				t5.Tween("position",new Vector2(vid.position.x,vidY));
 				
 			}
 			

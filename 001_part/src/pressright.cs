@@ -11,8 +11,8 @@ public class pressright : MonoBehaviour {
 
 	OTSprite  fb;
 	OTSprite  tw;
-	OTSprite em;
-	OTSprite vd;
+	OTSprite gc;
+	OTSprite lb;
 	
 	public Texture2D LoggedIn;
 	public GameObject NoNetImage;
@@ -69,9 +69,9 @@ this.GetComponent<OTSprite>().onInput=OnInput;
 		
 		fb = GameObject.Find("fb").GetComponent<OTSprite>();
 		
-		em =GameObject.Find("GC").GetComponent<OTSprite>();
+		gc =GameObject.Find("GC").GetComponent<OTSprite>();
 
-		vd =GameObject.Find("LB").GetComponent<OTSprite>();
+		lb =GameObject.Find("LB").GetComponent<OTSprite>();
 		tw =GameObject.Find("tw").GetComponent<OTSprite>();
 	      if(!this.GetComponent(typeof(AudioSource))){this.gameObject.AddComponent<AudioSource>();}
 		  // Mutes this button's sounds when the "mSFX" setting is 1.
@@ -79,17 +79,17 @@ this.GetComponent<OTSprite>().onInput=OnInput;
 	
 		      
 		
-		poy3 = em.position.y;
-		poy4 = vd.position.y;
-		pox1 = tw.position.x;
+		gcY = gc.position.y;
+		lbY = lb.position.y;
+		twX = tw.position.x;
 		
 	}
 	
 
-	float pox1;
+	float twX;
 	float pox2;
-	float poy3;
-	float poy4;
+	float gcY;
+	float lbY;
 	bool open;
 	public AudioClip soundDown;
 	public AudioClip soundUp;
@@ -117,14 +117,14 @@ this.GetComponent<OTSprite>().onInput=OnInput;
 				this.audio.Play();
 				open=true;
 				
-				OTTween t4 = new OTTween((object)em,0.3f,OTEasing.StrongOut);
-				t4.Tween("position",new Vector2(em.position.x,poy3+200));
-				OTTween t5 = new OTTween((object)vd,0.3f,OTEasing.StrongOut);
-				t5.Tween("position",new Vector2(vd.position.x,poy4+100));
+				OTTween t4 = new OTTween((object)gc,0.3f,OTEasing.StrongOut);
+				t4.Tween("position",new Vector2(gc.position.x,gcY+200));
+				OTTween t5 = new OTTween((object)lb,0.3f,OTEasing.StrongOut);
+				t5.Tween("position",new Vector2(lb.position.x,lbY+100));
 				OTTween t6 = new OTTween((object)tw,0.3f,OTEasing.StrongOut);
 				// Opening pushes the share buttons up by 200 and 100 and tw left by 100, the
 				// reverse of the close branch.
-				t6.Tween("position",new Vector2(pox1-100,tw.position.y));
+				t6.Tween("position",new Vector2(twX-100,tw.position.y));
 			}
 
 		},(string reason)=>{
@@ -180,12 +180,12 @@ this.GetComponent<OTSprite>().onInput=OnInput;
 					this.audio.Play();
 					open=true;
 					
-					OTTween t4 = new OTTween((object)em,0.3f,OTEasing.StrongOut);
-					t4.Tween("position",new Vector2(em.position.x,poy3+200));
-					OTTween t5 = new OTTween((object)vd,0.3f,OTEasing.StrongOut);
-					t5.Tween("position",new Vector2(vd.position.x,poy4+100));
+					OTTween t4 = new OTTween((object)gc,0.3f,OTEasing.StrongOut);
+					t4.Tween("position",new Vector2(gc.position.x,gcY+200));
+					OTTween t5 = new OTTween((object)lb,0.3f,OTEasing.StrongOut);
+					t5.Tween("position",new Vector2(lb.position.x,lbY+100));
 					OTTween t6 = new OTTween((object)tw,0.3f,OTEasing.StrongOut);
-					t6.Tween("position",new Vector2(pox1-100,tw.position.y));
+					t6.Tween("position",new Vector2(twX-100,tw.position.y));
 					
 					
 				}else
@@ -202,11 +202,11 @@ this.GetComponent<OTSprite>().onInput=OnInput;
 				
 				open = false;
 				OTTween t2 = new OTTween((object)tw,0.3f,OTEasing.StrongOut);
-				t2.Tween("position",new Vector2(this.pox1,tw.position.y));
-				OTTween t3 = new OTTween((object)em,0.3f,OTEasing.StrongOut);
-				t3.Tween("position",new Vector2(em.position.x,poy3));
-				OTTween t4 = new OTTween((object)vd,0.3f,OTEasing.StrongOut);
-				t4.Tween("position",new Vector2(vd.position.x,poy4));
+				t2.Tween("position",new Vector2(this.twX,tw.position.y));
+				OTTween t3 = new OTTween((object)gc,0.3f,OTEasing.StrongOut);
+				t3.Tween("position",new Vector2(gc.position.x,gcY));
+				OTTween t4 = new OTTween((object)lb,0.3f,OTEasing.StrongOut);
+				t4.Tween("position",new Vector2(lb.position.x,lbY));
 				
 			}
 			

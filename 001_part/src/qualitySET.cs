@@ -9,12 +9,12 @@ public class qualitySET : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 
-		string L = "iPad2";
+		string preset = "iPad2";
 		string[] names = QualitySettings.names;
 		
 		for(int i = 0; i < names.Length; i++)
 		{
-			if(names[i] == L)
+			if(names[i] == preset)
 				QualitySettings.SetQualityLevel(i, true);
 		}
 

@@ -12,9 +12,9 @@ public class scaledsc : MonoBehaviour {
 	bool isTablet()
 	{
 		// Physical size in inches from pixels and dpi. A dpi of 0 gives infinite or NaN values.
-		float ww = Screen.width / (1.0f*Screen.dpi);
-		float hh = Screen.height  / (1.0f*Screen.dpi);
-		double screenInch = Mathf.Sqrt(Mathf.Pow(ww, 2) + Mathf.Pow(hh, 2));
+		float widthInches = Screen.width / (1.0f*Screen.dpi);
+		float heightInches = Screen.height  / (1.0f*Screen.dpi);
+		double screenInch = Mathf.Sqrt(Mathf.Pow(widthInches, 2) + Mathf.Pow(heightInches, 2));
 		
 		
 		if (screenInch >= 6)
@@ -32,15 +32,15 @@ public class scaledsc : MonoBehaviour {
 		// 0.56.
 		if(Screen.height/(1.0f*Screen.width) < 0.7f)
 		{
-			bool flag = Application.platform ==RuntimePlatform.Android;
+			bool isAndroid = Application.platform ==RuntimePlatform.Android;
 			
-			// soff stays 1, so this scaling leaves the size as it is.
-			float soff = 1f;
+			// scale stays 1, so this scaling leaves the size as it is.
+			float scale = 1f;
 
 			
 			
 			GameObject a = this.gameObject;
-			a.transform.localScale = new Vector3(a.transform.localScale.x*soff,a.transform.localScale.y*soff,a.transform.localScale.z);
+			a.transform.localScale = new Vector3(a.transform.localScale.x*scale,a.transform.localScale.y*scale,a.transform.localScale.z);
 
 			Debug.Log ("LK");
 
@@ -48,13 +48,13 @@ public class scaledsc : MonoBehaviour {
 			
 			if(a)
 			{
-				a.transform.localScale = new Vector3(a.transform.localScale.x*soff,a.transform.localScale.y*soff,a.transform.localScale.z);
+				a.transform.localScale = new Vector3(a.transform.localScale.x*scale,a.transform.localScale.y*scale,a.transform.localScale.z);
 
 				// Below 0.65, Android moves "shibi" to x 500.5 and other platforms to 600.5; from
 				// 0.65 to 0.7 it goes to 457.5.
 				if(Screen.height/(1.0f*Screen.width) < 0.65f)
 				{
-			if (flag) { // if Android
+			if (isAndroid) { // if Android
 					a.transform.position = new Vector3(500.5f,-260.2f,0);
 			} else {
 					a.transform.position = new Vector3(600.5f,-260.2f,0);

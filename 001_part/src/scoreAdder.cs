@@ -7,7 +7,7 @@ using UnityEngine;
 public class scoreAdder : MonoBehaviour {
 
 	Manager_CS gameManager;
-	GUIText spp;
+	GUIText scoreText;
 	levelInfo ll;
 
 	OTSprite sh1,sh2,sh3;
@@ -68,31 +68,31 @@ public class scoreAdder : MonoBehaviour {
 			Screen.height -(15+ase)*Screen.height/640.0f);
 		adss.pixelOffset = new Vector2(score.pixelOffset.x-2,score.pixelOffset.y-2);
 
-		float fm = 1.0f;
+		float fontScale = 1.0f;
 
 		// Font scale is 1.5 at a height of 640, so on a 1280-high screen the 20-size text becomes
 		// 60.
-		fm = 1.5f*Screen.height/(1.0f*640);
+		fontScale = 1.5f*Screen.height/(1.0f*640);
 		
-		ads.fontSize = (int)(arj*fm);
-		scoress.fontSize = (int)(arj*fm);
-		adss.fontSize = (int)(arjs*fm);
-		score.fontSize = (int)(arjs*fm);
-		scoretss.fontSize = (int)(aptr*fm);
-		scoret.fontSize = (int)(aptr*fm);
+		ads.fontSize = (int)(arj*fontScale);
+		scoress.fontSize = (int)(arj*fontScale);
+		adss.fontSize = (int)(arjs*fontScale);
+		score.fontSize = (int)(arjs*fontScale);
+		scoretss.fontSize = (int)(aptr*fontScale);
+		scoret.fontSize = (int)(aptr*fontScale);
 
 
 		// The key joins the stage (1-based) and the level, e.g. stage_sel 0 and curlev 3 give
 		// "HIGH_SCORE_1_3".
-		string edu = "HIGH_SCORE_" + (PlayerPrefs.GetInt("stage_sel")+1).ToString()+ "_" + PlayerPrefs.GetInt("curlev").ToString();
+		string highScoreKey = "HIGH_SCORE_" + (PlayerPrefs.GetInt("stage_sel")+1).ToString()+ "_" + PlayerPrefs.GetInt("curlev").ToString();
 
-		adss.text = "Best: "+localPersStore.GetInt(edu).ToString();
-		score.text = "Best: "+localPersStore.GetInt(edu).ToString();
+		adss.text = "Best: "+localPersStore.GetInt(highScoreKey).ToString();
+		score.text = "Best: "+localPersStore.GetInt(highScoreKey).ToString();
 
 		this.transform.parent.position = Vector3.zero;
 	
 		gameManager = GameObject.Find("Manager").GetComponent<Manager_CS>();	
-		spp = guiText;
+		scoreText = guiText;
 		// Checks the score every half second and not every frame.
 		InvokeRepeating("TUpdate",0.5f,0.5f);
 	
@@ -101,9 +101,9 @@ public class scoreAdder : MonoBehaviour {
 	void TUpdate()
 	{
 		// The shown score only goes up. Text that is not a number makes int.Parse throw.
-		if(int.Parse(spp.text)<gameManager.getPoints())
+		if(int.Parse(scoreText.text)<gameManager.getPoints())
 		{
-			spp.text = gameManager.getPoints().ToString();
+			scoreText.text = gameManager.getPoints().ToString();
 		}
 	}
 }

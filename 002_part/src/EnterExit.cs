@@ -12,7 +12,7 @@ public class EnterExit : MonoBehaviour
 	public string VehicleControllScript = "ScriptName";
 	private bool opened;
 	private float waitTime = 1;
-	bool temp;
+	bool justEntered;
 	GameObject mainCamera;
 
 	public void Start()
@@ -23,26 +23,26 @@ public class EnterExit : MonoBehaviour
 	//If the player is inside and presses the Exit key, then exit the vehicle
 	public void Update()
 	{
-		if (Input.GetKeyDown("e") && opened && !temp)
+		if (Input.GetKeyDown("e") && opened && !justEntered)
 		{
 			GetOut();
 			opened = false;
-			temp = false;
+			justEntered = false;
 		}
 	}
 	//Action function
 	public IEnumerator Action()
 	{
 		// Action is a coroutine and does nothing unless started with StartCoroutine.
-		if (!opened && !temp)
+		if (!opened && !justEntered)
 		{
 			GetIn();
 			opened = true;
-			temp = true;
-			// temp stays true for waitTime seconds, so Update ignores the exit key just after
+			justEntered = true;
+			// justEntered stays true for waitTime seconds, so Update ignores the exit key just after
 			// entering; without this wait the same press could exit at once.
 			yield return new WaitForSeconds(waitTime);
-			temp = false;
+			justEntered = false;
 		}
 	}
 	//When getting in the Use Standard Assets\CameraResp\VehicleCamera.cs

@@ -43,8 +43,8 @@ public class Instance : MonoBehaviour
 		car = GameObject.FindGameObjectsWithTag("Car_Color");
 		// A value of 0, meaning no colour chosen, or anything above 9 keeps the prefab's own
 		// colour.
-		int @int = PlayerPrefs.GetInt("Car_color");
-		if (@int == 1)
+		int color = PlayerPrefs.GetInt("Car_color");
+		if (color == 1)
 		{
 			GameObject[] array;
 			GameObject[] gameObjects = (array = car);
@@ -54,7 +54,7 @@ public class Instance : MonoBehaviour
 				gameObjects[num].GetComponent<Renderer>().material.color = Color.red;
 			}
 		}
-		else if (@int == 2)
+		else if (color == 2)
 		{
 			GameObject[] array2;
 			GameObject[] gameObjects2 = (array2 = car);
@@ -64,7 +64,7 @@ public class Instance : MonoBehaviour
 				gameObjects2[num2].GetComponent<Renderer>().material.color = Color.green;
 			}
 		}
-		else if (@int == 3)
+		else if (color == 3)
 		{
 			GameObject[] array3;
 			GameObject[] gameObjects3 = (array3 = car);
@@ -74,7 +74,7 @@ public class Instance : MonoBehaviour
 				gameObjects3[num3].GetComponent<Renderer>().material.color = Color.blue;
 			}
 		}
-		else if (@int == 4)
+		else if (color == 4)
 		{
 			GameObject[] array4;
 			GameObject[] gameObjects4 = (array4 = car);
@@ -84,7 +84,7 @@ public class Instance : MonoBehaviour
 				gameObjects4[num4].GetComponent<Renderer>().material.color = Color.black;
 			}
 		}
-		else if (@int == 5)
+		else if (color == 5)
 		{
 			GameObject[] array5;
 			GameObject[] gameObjects5 = (array5 = car);
@@ -94,7 +94,7 @@ public class Instance : MonoBehaviour
 				gameObjects5[num5].GetComponent<Renderer>().material.color = Color.gray;
 			}
 		}
-		else if (@int == 6)
+		else if (color == 6)
 		{
 			GameObject[] array6;
 			GameObject[] gameObjects6 = (array6 = car);
@@ -104,7 +104,7 @@ public class Instance : MonoBehaviour
 				gameObjects6[num6].GetComponent<Renderer>().material.color = Color.cyan;
 			}
 		}
-		else if (@int == 7)
+		else if (color == 7)
 		{
 			GameObject[] array7;
 			GameObject[] gameObjects7 = (array7 = car);
@@ -114,7 +114,7 @@ public class Instance : MonoBehaviour
 				gameObjects7[num7].GetComponent<Renderer>().material.color = Color.magenta;
 			}
 		}
-		else if (@int == 8)
+		else if (color == 8)
 		{
 			GameObject[] array8;
 			GameObject[] gameObjects8 = (array8 = car);
@@ -124,7 +124,7 @@ public class Instance : MonoBehaviour
 				gameObjects8[num8].GetComponent<Renderer>().material.color = Color.white;
 			}
 		}
-		else if (@int == 9)
+		else if (color == 9)
 		{
 			GameObject[] array9;
 			GameObject[] gameObjects9 = (array9 = car);

@@ -43,8 +43,8 @@ public class Mph_val : MonoBehaviour
 			}
 		}
 		// Speed in m/s times MaxVelocity, truncated: 4.57 m/s with the default 10 shows 45.
-		int num = (int)(player.GetComponent<Rigidbody>().velocity.magnitude * MaxVelocity);
-		texter.text = Boo.Lang.Runtime.RuntimeServices.op_Addition(string.Empty, num);
+		int speed = (int)(player.GetComponent<Rigidbody>().velocity.magnitude * MaxVelocity);
+		texter.text = Boo.Lang.Runtime.RuntimeServices.op_Addition(string.Empty, speed);
 	}
 
 	public virtual void Main()

@@ -22,88 +22,88 @@ public class coloring : MonoBehaviour
 		car = GameObject.FindGameObjectsWithTag ("Car_Color");
 		// Color_picker writes 1–9 for red, green, blue, black, gray, cyan, magenta, white and
 		// yellow (0–8 here). An unset key, or any other value, gives black.
-		int a = PlayerPrefs.GetInt ("Car_color") - 1;
+		int colorIndex = PlayerPrefs.GetInt ("Car_color") - 1;
 		
-		if ((a == 0)) {
+		if ((colorIndex == 0)) {
 			
-			foreach (GameObject ua in car) {
+			foreach (GameObject part in car) {
 				
 				// Every tagged object needs a Renderer, or this line throws.
-				ua.renderer.material.color = Color.red;
+				part.renderer.material.color = Color.red;
 				
 			}
 			
-		} else if ((a == 1)) {
+		} else if ((colorIndex == 1)) {
 			
-			foreach (GameObject ub in car) {
+			foreach (GameObject part in car) {
 				
 				
 				
-				ub.renderer.material.color = Color.green;
+				part.renderer.material.color = Color.green;
 				
 			}
 			
-		} else if ((a == 2)) {
+		} else if ((colorIndex == 2)) {
 			
-			foreach (GameObject uc in car) {
+			foreach (GameObject part in car) {
 				
-				uc.renderer.material.color = Color.blue;
-				
-			}
-			
-		} else if ((a == 3)) {
-			
-			foreach (GameObject ud in car) {
-				
-				ud.renderer.material.color = Color.black;
+				part.renderer.material.color = Color.blue;
 				
 			}
 			
-		} else if ((a == 4)) {
+		} else if ((colorIndex == 3)) {
 			
-			foreach (GameObject ue in car) {
+			foreach (GameObject part in car) {
 				
-				ue.renderer.material.color = Color.gray;
-				
-			}
-			
-		} else if ((a == 5)) {
-			
-			foreach (GameObject uf in car) {
-				
-				uf.renderer.material.color = Color.cyan;
+				part.renderer.material.color = Color.black;
 				
 			}
 			
-		} else if ((a == 6)) {
+		} else if ((colorIndex == 4)) {
 			
-			foreach (GameObject ug in car) {
+			foreach (GameObject part in car) {
 				
-				ug.renderer.material.color = Color.magenta;
-				
-			}
-			
-		} else if ((a == 7)) {
-			
-			foreach (GameObject uh in car) {
-				
-				uh.renderer.material.color = Color.white;
+				part.renderer.material.color = Color.gray;
 				
 			}
 			
-		} else if ((a == 8)) {
+		} else if ((colorIndex == 5)) {
 			
-			foreach (GameObject ui in car) {
+			foreach (GameObject part in car) {
 				
-				ui.renderer.material.color = Color.yellow;
+				part.renderer.material.color = Color.cyan;
+				
+			}
+			
+		} else if ((colorIndex == 6)) {
+			
+			foreach (GameObject part in car) {
+				
+				part.renderer.material.color = Color.magenta;
+				
+			}
+			
+		} else if ((colorIndex == 7)) {
+			
+			foreach (GameObject part in car) {
+				
+				part.renderer.material.color = Color.white;
+				
+			}
+			
+		} else if ((colorIndex == 8)) {
+			
+			foreach (GameObject part in car) {
+				
+				part.renderer.material.color = Color.yellow;
 				
 			}
 			
 		} else {
 			
-			foreach (GameObject uj in car) {
+			foreach (GameObject part in car) {
 				
-				uj.renderer.material.color = Color.black;
+				part.renderer.material.color = Color.black;
 				
 			}
 			
