@@ -92,9 +92,9 @@ public class AchievementsTable : MonoBehaviour {
 			}
 			for(int i = 0; i < names.Length; i++) {
 				if (numStars >= starThresholds[i]) {
-					if (localPersStore.GetInt(names[i].ToString()) == 0) {
+					if (localPersStore.GetInt(names[i]) == 0) {
 						
-						localPersStore.Set(names[i].ToString(), 1);
+						localPersStore.Set(names[i], 1);
 						localPersStore.Save();
 						PlayerPrefs.SetInt("Acheivement_Unlocked_"+i, 1);
                         #if UNITY_ANDROID      

@@ -150,7 +150,6 @@ public class Manager_CS : MonoBehaviour
 	
 	private void initialCamera() {
 		
-		Transform cameraT = Camera.main.transform;
 		
 		OT.view.position = new Vector2(-1024,0);
 		
@@ -188,7 +187,6 @@ public class Manager_CS : MonoBehaviour
 		cancelall();
 
 		OT.view.zoom =0;
-		GUIText[] guiTexts = FindObjectsOfType(typeof(GUIText)) as GUIText[];
 		
 		if ((Screen.height/(Screen.width*1.0f))>.7f)
 		{
@@ -304,7 +302,7 @@ public class Manager_CS : MonoBehaviour
 		
 		
 		
-		isAndroid = ((Application.platform == RuntimePlatform.Android ) || (false));
+		isAndroid = Application.platform == RuntimePlatform.Android;
 		GameObject.Find("Scores").transform.GetChild(1).guiText.text = "Best:";
 		GameObject.Find("Scores").transform.GetChild(2).guiText.text = "Best:";
 		
@@ -331,12 +329,6 @@ public class Manager_CS : MonoBehaviour
 		
 		joyt = GameObject.Find("JoyTest").GetComponent<JoystickN>();
 		
-		GUIText[] guiTexts2 = FindObjectsOfType(typeof(GUIText)) as GUIText[];
-		
-		
-		foreach (GUIText GUIT in guiTexts2)
-		{
-		}
 		
 		
 		OT.view.zoom = 0;
@@ -354,9 +346,6 @@ public class Manager_CS : MonoBehaviour
 			ambMusic();
 		}
 		
-		foreach (OTAnimatingSprite AniSprite in FindObjectsOfType(typeof(OTAnimatingSprite)) as OTAnimatingSprite[])
-		{
-		}
 		
 		
 		if (PlayerPrefs.GetInt("mSFX",0) == 1)
@@ -386,7 +375,7 @@ public class Manager_CS : MonoBehaviour
 		GameObject.Find("Back").renderer.material.color = new Color(0.5f,0.5f,0.5f,1f);
 		GameObject.Find("Front").renderer.material.color = new Color(0.5f,0.5f,0.5f,1f);
 		
-		OTTween o25 = new OTTween(GameObject.Find("Sky").renderer.material, 1,OTEasing.StrongOut).Tween("color", new Color(0.5f,0.5f,0.5f,1f));
+		new OTTween(GameObject.Find("Sky").renderer.material, 1,OTEasing.StrongOut).Tween("color", new Color(0.5f,0.5f,0.5f,1f));
 		OT.view.alwaysPixelPerfect = true;
 		OT.view.pixelPerfectResolution = new Vector2(1024,768);
 		OT.view.worldBounds = new Rect(-1536,-384,2048,768*(1-OT.view.zoom));
@@ -559,7 +548,6 @@ public class Manager_CS : MonoBehaviour
 		if (zooms != null && zooms.isRunning)
 			zooms.Stop();
 		
-		float value = OT.view.zoom;
 		
 		m1 = new OTTween(OT.view,2,OTEasing.StrongOut).Tween("position",new Vector2(-1024/2,0));
         zooms = new OTTween(OT.view, 2, OTEasing.StrongOut).Tween("zoom", zLimit);
@@ -749,7 +737,7 @@ public class Manager_CS : MonoBehaviour
 		
 		if (OT.view.zoom > zLimit)
 		{
-			OTTween renn = new OTTween(OT.view, 2,OTEasing.StrongOut).Tween("zoom",zLimit);
+			new OTTween(OT.view, 2,OTEasing.StrongOut).Tween("zoom",zLimit);
 		}
 		
 	}
@@ -939,7 +927,6 @@ public class Manager_CS : MonoBehaviour
 				return;
 			}
 			int objMoving = 0;
-			int objMoving2 = 0;
 			foreach (UnityEngine.Rigidbody r in bodies)
 			{
 				if (objMoving == 0 && (r.IsSleeping() == false && r.tag != "bullet" && r.name != "Point A" && r.name != "Point B" && !r.name.StartsWith("Joint")  && r.GetComponent<HingeJoint>()==null && r.GetComponent<assetScript>()) && r.GetComponent<assetScript>().points != assetScript.Points.Fifty )
@@ -1261,15 +1248,13 @@ public class Manager_CS : MonoBehaviour
 	
 	private void walkLoopL(OTTween tween)
 	{
-		GameObject loseStuff = GameObject.Find("loseStuff");
-		Transform pauseScreen = Instantiate(GameObject.Find("pause button2").GetComponent<press_pause>().ss, new Vector3(1024, (0) - 0 * OT.view.zoom * 512 - Screen.height/2, GameObject.Find("loseStuff").transform.position.z + 10), Quaternion.identity) as Transform;
+		Instantiate(GameObject.Find("pause button2").GetComponent<press_pause>().ss, new Vector3(1024, (0) - 0 * OT.view.zoom * 512 - Screen.height/2, GameObject.Find("loseStuff").transform.position.z + 10), Quaternion.identity);
 		Invoke("pause_TS", 2.5f);
 	}
 	
 	private void walkLoop(OTTween tween)
 	{
-		GameObject winStuff = GameObject.Find("winStuff");
-		Transform pauseScreen = Instantiate(GameObject.Find("pause button2").GetComponent<press_pause>().ss, new Vector3(1024, (0) - 0 * OT.view.zoom * 512 - Screen.height/2, GameObject.Find("winStuff").transform.position.z + 10), Quaternion.identity) as Transform;
+		Instantiate(GameObject.Find("pause button2").GetComponent<press_pause>().ss, new Vector3(1024, (0) - 0 * OT.view.zoom * 512 - Screen.height/2, GameObject.Find("winStuff").transform.position.z + 10), Quaternion.identity);
 		Invoke("pause_TS", 2.5f);
 	}
 	
@@ -1330,7 +1315,7 @@ public class Manager_CS : MonoBehaviour
 		OTTween slideTween = new OTTween(GameObject.Find("loseStuff").transform, 0.25f,OTEasing.Linear).Tween("localPosition", new Vector3(GameObject.Find("loseStuff").transform.parent.transform.parent.position.x * 0, (0) - 0 * OT.view.zoom* 512, GameObject.Find("loseStuff").transform.localPosition.z * 0));
 		
 		slideTween.onTweenFinish = new OTTween.TweenDelegate(this.walkLoopL);
-		((OTObject)GameObject.Find("Back_Black_L").GetComponent<OTSprite>()).size = new Vector2(((OTObject)GameObject.Find("Back_Black_L").GetComponent<OTSprite>()).size.x * (this.uiScale * 3), ((OTObject)GameObject.Find("Back_Black_L").GetComponent<OTSprite>()).size.y);
+		GameObject.Find("Back_Black_L").GetComponent<OTSprite>().size = new Vector2(GameObject.Find("Back_Black_L").GetComponent<OTSprite>().size.x * (uiScale * 3), GameObject.Find("Back_Black_L").GetComponent<OTSprite>().size.y);
 		new OTTween(GameObject.Find("Back_Black_L").GetComponent<OTSprite>(), 0.5f,OTEasing.Linear).Tween("alpha",0.5f);
 		
 		
@@ -1379,7 +1364,6 @@ public class Manager_CS : MonoBehaviour
 		yield return new WaitForSeconds(3f);
 
 		GameObject PurchasePopUp2 = Instantiate(Resources.Load("Purchase_popUp")) as GameObject;
-		RectTransform rt = (RectTransform)   (object)    PurchasePopUp2.transform;
 		PurchasePopUp2.transform.position = LastCamPosition;
 		PurchasePopUp2.SetActive(true);
 
@@ -1522,9 +1506,9 @@ public class Manager_CS : MonoBehaviour
 		{
 			if (countOfShibshibs >= numberOfShibshibs[i])
 			{
-                if (localPersStore.GetInt(achievementName[i].ToString()) == 0)
+                if (localPersStore.GetInt(achievementName[i]) == 0)
                 {
-                    localPersStore.Set(achievementName[i].ToString(), 1);
+                    localPersStore.Set(achievementName[i], 1);
                     localPersStore.Save();
 #if UNITY_ANDROID && !UNITY_EDITOR
 			    using (AndroidJavaClass playerClass = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))

@@ -7,8 +7,8 @@ public class Sky_Scale : MonoBehaviour {
 	void Start () {
         this.GetComponent<OTSprite>().pivot = OTObject.Pivot.BottomLeft;
 
-        // Width-to-height ratio relative to a 1024x768 layout, e.g. 1024x768 gives 0.75*0.75 =
-        // 0.5625 before squaring below.
+        // Width-to-height ratio relative to a 1024x768 layout, e.g. 1024x768 gives 1 and
+        // 1920x1080 gives 1.333 before squaring below.
         widthScale = (float)Screen.width / (float)Screen.height * 768f / 1024f;
 
         GameObject front = GameObject.Find("Front");

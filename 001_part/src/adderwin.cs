@@ -156,7 +156,6 @@ public class adderwin : MonoBehaviour
 
         string key = "HIGH_SCORE_" + (PlayerPrefs.GetInt("stage_sel") + 1).ToString() + "_" + PlayerPrefs.GetInt("curlev").ToString();
         int prevScore = localPersStore.GetInt(key);
-        int prevScore2 = prevScore;
 
 
         if (localPersStore.GetInt("SCORE_" + (PlayerPrefs.GetInt("stage_sel") + 1).ToString() + "_" + PlayerPrefs.GetInt("curlev").ToString()) < starScore)
@@ -178,7 +177,7 @@ public class adderwin : MonoBehaviour
             }
         }
 
-        if (score > prevScore2)
+        if (score > prevScore)
         {
             Invoke("medI", 0.5f);
             is_high_score = true;
@@ -266,7 +265,7 @@ public class adderwin : MonoBehaviour
 		for(int i = 0; i < keys.Length; i++)
 		{
 			
-			if(total_score >= values[i] && localPersStore.GetInt(keys[i].ToString()) == 0)
+			if(total_score >= values[i] && localPersStore.GetInt(keys[i]) == 0)
 			{
 				localPersStore.Set(keys[i], 1);
 				localPersStore.Save();
@@ -341,7 +340,7 @@ public class adderwin : MonoBehaviour
 		puff1.GetComponent<OTAnimatingSprite>().depth = sh1.GetComponent<OTSprite>().depth + 1;
 		puff1.GetComponent<OTAnimatingSprite>().alpha= 0.5f;
 		float scale = 0.5f;
-		   var tween5 = new OTTween(puff1.GetComponent<OTAnimatingSprite>(), 0.005f, OTEasing.CubicIn)
+		   new OTTween(puff1.GetComponent<OTAnimatingSprite>(), 0.005f, OTEasing.CubicIn)
 				.Tween( "size", new Vector2(puff1.GetComponent<OTAnimatingSprite>().size.x/scale,puff1.GetComponent<OTAnimatingSprite>().size.y/scale) );
 	}
 	
@@ -354,7 +353,7 @@ public class adderwin : MonoBehaviour
 		puff1.GetComponent<OTAnimatingSprite>().depth = sh2.GetComponent<OTSprite>().depth + 1;
 		puff1.GetComponent<OTAnimatingSprite>().alpha= 0.5f;
 		float scale = 0.5f;
-		   var tween5 = new OTTween(puff1.GetComponent<OTAnimatingSprite>(), 0.005f, OTEasing.CubicIn)
+		   new OTTween(puff1.GetComponent<OTAnimatingSprite>(), 0.005f, OTEasing.CubicIn)
 				.Tween( "size", new Vector2(puff1.GetComponent<OTAnimatingSprite>().size.x/scale,puff1.GetComponent<OTAnimatingSprite>().size.y/scale) );
 		
 	}
@@ -367,7 +366,7 @@ public class adderwin : MonoBehaviour
 		puff1.GetComponent<OTAnimatingSprite>().depth = sh3.GetComponent<OTSprite>().depth + 1;
 		puff1.GetComponent<OTAnimatingSprite>().alpha= 0.5f;
 		float scale = 0.5f;
-		   var tween5 = new OTTween(puff1.GetComponent<OTAnimatingSprite>(), 0.005f, OTEasing.CubicIn)
+		   new OTTween(puff1.GetComponent<OTAnimatingSprite>(), 0.005f, OTEasing.CubicIn)
 				.Tween( "size", new Vector2(puff1.GetComponent<OTAnimatingSprite>().size.x/scale,puff1.GetComponent<OTAnimatingSprite>().size.y/scale) );
 		
 		
@@ -402,8 +401,6 @@ public class adderwin : MonoBehaviour
 			{
 				audio.Play();
 				cs = 0;
-				float shu1 = 0.8f;
-			    float shu2 = 0.4f;
 			}
 			
 			if(int.Parse(scoreText.text)+INC<=score)
@@ -420,9 +417,8 @@ public class adderwin : MonoBehaviour
 			{
 				posO = www.position;
 				sh1.visible = true;
-				Vector2 vv = sh1.size * 1.1f;
 				sh1.size = sh1.size * popScale;
-				var tween = new OTTween(sh1, 0.1f, OTEasing.CubicIn)
+				new OTTween(sh1, 0.1f, OTEasing.CubicIn)
 					.Tween( "size", new Vector2(sh1.size.x/popScale,sh1.size.y/popScale) );
 				sh1.transform.localPosition = new Vector3(sh1.transform.localPosition.x,sh1.transform.localPosition.y,sh1.transform.localPosition.z);
 				
@@ -440,11 +436,10 @@ public class adderwin : MonoBehaviour
 			else if( int.Parse(scoreText.text) >= level.scoreLev2 && starsShown <2)
 			{
 				sh2.visible = true;	
-				Vector2 vv = sh2.size;
 				sh2.size = sh2.size * (popScale * 1.1f);
 				sh2.transform.localPosition = new Vector3(sh2.transform.localPosition.x,sh2.transform.localPosition.y,sh2.transform.localPosition.z);
 				
-				var tween1 = new OTTween(sh2, 0.1f, OTEasing.CubicIn)
+				new OTTween(sh2, 0.1f, OTEasing.CubicIn)
 					.Tween( "size", new Vector2(sh2.size.x/popScale,sh2.size.y/popScale) );
 				
 				starsShown ++;
@@ -460,11 +455,10 @@ public class adderwin : MonoBehaviour
 			else if( int.Parse(scoreText.text) >= level.scoreLev3 && starsShown < 3)
 			{
 				sh3.visible = true;
-				Vector2 vv = sh3.size;
 				sh3.size = sh3.size * (popScale * 1.2f);
 				sh3.transform.localPosition = new Vector3(sh3.transform.localPosition.x,sh3.transform.localPosition.y,sh3.transform.localPosition.z);
 				
-				var tween2 = new OTTween(sh3, 0.1f, OTEasing.CubicIn)
+				new OTTween(sh3, 0.1f, OTEasing.CubicIn)
 					.Tween( "size", new Vector2(sh3.size.x/popScale,sh3.size.y/popScale) );
 				starsShown ++;
 				sh3.audio.clip = sss;

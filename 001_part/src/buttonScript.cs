@@ -499,7 +499,7 @@ public class buttonScript : MonoBehaviour {
 				// length.
 				for(int i = 0;i<achievementNames.Length;i++)
 				{
-					if(totalStars >= thresholds[i] && localPersStore.GetInt(achievementNames[i].ToString()) == 1)
+					if(totalStars >= thresholds[i] && localPersStore.GetInt(achievementNames[i]) == 1)
 					{
 					}
 				}

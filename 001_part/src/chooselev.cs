@@ -57,15 +57,12 @@ public class chooselev : MonoBehaviour {
 				}else{
 					levelName = "NELevel_" +  (PlayerPrefs.GetInt("stage_sel")+1).ToString() + "_" + L.ToString();
 				}
-				OTTween ot = new OTTween(GameObject.Find("blapla").renderer.material, 0.5f, OTEasing.Linear).Tween("color", new Color(1f,1f,1f,1f));
+				new OTTween(GameObject.Find("blapla").renderer.material, 0.5f, OTEasing.Linear).Tween("color", new Color(1f,1f,1f,1f));
 				
 				PlayerPrefs.SetString("emp","emptySceneLoading2");
 				PlayerPrefs.SetInt("curlev",L);
 				PlayerPrefs.SetString("tolev",levelName);
 				
-				string scoreString = "SCORE_"+(PlayerPrefs.GetInt("stage_sel")+1).ToString()+"_"+(L-1).ToString();
-				string keyHighScore = "HIGH_SCORE_"+(PlayerPrefs.GetInt("stage_sel")+1).ToString()+"_"+(L-1).ToString();
-				int highscore = localPersStore.GetInt(keyHighScore);
 				
 				// The half-second delay matches the 0.5 second fade tween before the loading scene
 				// starts.

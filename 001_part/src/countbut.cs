@@ -205,7 +205,7 @@ public class countbut : MonoBehaviour {
     {
       // Achievements are awarded by their index in this list, so the order matters and must match
       // SaveEncryptedAchievement's list.
-      if(localPersStore.GetInt(achievementNames[x].ToString())==1)
+      if(localPersStore.GetInt(achievementNames[x])==1)
       {
         using(AndroidJavaClass cls_UnityPlayer = new AndroidJavaClass("com.unity3d.player.UnityPlayer"))
         {
@@ -357,7 +357,6 @@ private void CheckCountryPurchases()
 		if(PlayerPrefs.GetInt("mSFX",0)!=1)
 		sound.PlayClone();
 		
-		string placename2 = "lock-"+GameObject.Find("Main Camera").GetComponent<countrysel>().curpage;
 		
 		// The lock to shake is the parent's fourth child when there is one, else the child named
 		// "lock" on pages above 0.
@@ -378,7 +377,6 @@ private void CheckCountryPurchases()
 	{
 		shakeCount++;
 		
-		float range = 2.5f;
 		
 		// Tilts the lock to a random angle within ±11 degrees on each call until shakeCount reaches 20.
 		// It then levels the lock and clears shakeCount for the next shake.
@@ -461,7 +459,7 @@ private void CheckCountryPurchases()
 			}
 			else
 			{
-				base.Invoke("openPopUp",0);
+				Invoke("openPopUp",0);
 			}
 		}
 		

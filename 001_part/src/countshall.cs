@@ -16,7 +16,6 @@ public class countshall : MonoBehaviour {
 			int maxTot = 0;
 			for(int i=0;i <11;i++)
 			{
-				int mx = 0;
 				for(int y=1;y<=12;y++)
 				{
 					string key = "SCORE_"+(i+1)+"_"+y;
@@ -25,7 +24,6 @@ public class countshall : MonoBehaviour {
 					// Unplayed levels (stored 0) add nothing. Played levels add stored - 1.
 					if(value >= 0)
 					{
-						mx += value;
 						maxTot = maxTot + value;
 					}
 				}
@@ -44,7 +42,6 @@ public class countshall : MonoBehaviour {
           if(value < 0)
           {
             value = localPersStore.GetInt(key);
-              value = value - 0;
           }
           if(value >= 0)
           {

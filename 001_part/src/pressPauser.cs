@@ -184,11 +184,11 @@ public class pressPauser : MonoBehaviour {
 				Debug.Log (g1.transform.position.x);
 				// The black backdrop fades out while the pause panel tweens upward over the same
 				// 0.5 s.
-				OTTween o2 = new OTTween(GameObject.Find ("Back_Black-1").GetComponent<OTSprite>(), 0.5f, OTEasing.Linear)
+				new OTTween(GameObject.Find ("Back_Black-1").GetComponent<OTSprite>(), 0.5f, OTEasing.Linear)
 					.Tween("alpha",0);
-				OTTween o1 = new OTTween(g1.transform,0.5f,OTEasing.Linear)
+				new OTTween(g1.transform,0.5f,OTEasing.Linear)
 					.Tween("localPosition",new Vector3(g1.transform.localPosition.x,g1.transform.position.y+768,g1.transform.position.z));
-				OTTween o = new OTTween(g1.transform,0.5f,OTEasing.Linear)
+				new OTTween(g1.transform,0.5f,OTEasing.Linear)
 					.Tween("localPosition",new Vector3(g1.transform.localPosition.x,g1.transform.position.y+768*2,g1.transform.position.z));
 				// This is read elsewhere to know the pause panel is leaving.
 				isGoingUp = true;
@@ -209,7 +209,7 @@ public class pressPauser : MonoBehaviour {
 				// Pending invokes and running tweens on this button and on Manager are stopped
 				// before the scene changes, so none fire mid-transition.
 				CancelInvoke();
-				GameObject.Find ("Manager").GetComponent<Manager_CS>().CancelInvoke ();;
+				GameObject.Find ("Manager").GetComponent<Manager_CS>().CancelInvoke ();
 				if (GameObject.Find ("Manager").GetComponent<Manager_CS>().zooms != null && GameObject.Find ("Manager").GetComponent<Manager_CS>().zooms.isRunning) {
 					GameObject.Find ("Manager").GetComponent<Manager_CS>().zooms.Stop ();
 				}
@@ -219,9 +219,9 @@ public class pressPauser : MonoBehaviour {
 			} else if (isWRanking) {
 				GameObject g = GameObject.Find ("FriendsRank");
 				
-				OTTween o = new OTTween(g.transform,0.2f,OTEasing.Linear)
+				new OTTween(g.transform,0.2f,OTEasing.Linear)
 					.Tween("localPosition",new Vector3(-189.8191f,g.transform.localPosition.y,g.transform.localPosition.z));
-				OTTween o2 = new OTTween(transform,0.2f,OTEasing.Linear)
+				new OTTween(transform,0.2f,OTEasing.Linear)
 					.Tween("localPosition",new Vector3(-303,transform.localPosition.y,transform.localPosition.z));
 				g.GetComponent<pressPauser>().buttDown.visible = false;
 				
@@ -232,9 +232,9 @@ public class pressPauser : MonoBehaviour {
 			}else if (isFRanking) {
 				GameObject g = GameObject.Find ("WorldRank");
 				
-				OTTween o = new OTTween(g.transform,0.2f,OTEasing.Linear)
+				new OTTween(g.transform,0.2f,OTEasing.Linear)
 					.Tween("localPosition",new Vector3(-189.8191f,g.transform.localPosition.y,g.transform.localPosition.z));
-				OTTween o2 = new OTTween(transform,0.2f,OTEasing.Linear)
+				new OTTween(transform,0.2f,OTEasing.Linear)
 					.Tween("localPosition",new Vector3(-303,transform.localPosition.y,transform.localPosition.z));
 				g.GetComponent<pressPauser>().buttDown.visible = false;
 				
@@ -290,7 +290,7 @@ public class pressPauser : MonoBehaviour {
 				}
 				
 				CancelInvoke();
-				GameObject.Find ("Manager").GetComponent<Manager_CS>().CancelInvoke ();;
+				GameObject.Find ("Manager").GetComponent<Manager_CS>().CancelInvoke ();
 				if (GameObject.Find ("Manager").GetComponent<Manager_CS>().zooms != null && GameObject.Find ("Manager").GetComponent<Manager_CS>().zooms.isRunning) {
 					GameObject.Find ("Manager").GetComponent<Manager_CS>().zooms.Stop ();
 				}
@@ -567,7 +567,7 @@ public class pressPauser : MonoBehaviour {
 		// fixes the ids and must match SaveEncryptedAchievement.
 		for (int i=0; i < total_messages.Length; i++) {
 			// A stored value of 1 marks the achievement as earned.
-			if (localPersStore.GetInt (total_messages[i].ToString()) == 1) {
+			if (localPersStore.GetInt (total_messages[i]) == 1) {
 				using (AndroidJavaClass unityPlayer = new AndroidJavaClass("com.unity3d.player.UnityPlayer")) {
 					using (AndroidJavaObject objActivity = unityPlayer.GetStatic<AndroidJavaObject>("currentActivity")) {
 						using (AndroidJavaClass plugClass = new AndroidJavaClass("com.palringo.shibshibwar.UnityPlayerNativeActivity"))
@@ -632,7 +632,7 @@ public class pressPauser : MonoBehaviour {
 				GameObject.Find ("Back_Black-1").GetComponent<OTSprite>().depth = -999;
 				GameObject.Find ("Back_Black-1").GetComponent<OTSprite>().size = new Vector2(Screen.width*4,Screen.height*4);
 				}
-				GameObject.Find ("Manager").GetComponent<Manager_CS>().CancelInvoke ();;
+				GameObject.Find ("Manager").GetComponent<Manager_CS>().CancelInvoke ();
 				if (GameObject.Find ("Manager").GetComponent<Manager_CS>().zooms != null && GameObject.Find ("Manager").GetComponent<Manager_CS>().zooms.isRunning) {
 					GameObject.Find ("Manager").GetComponent<Manager_CS>().zooms.Stop ();
 				}

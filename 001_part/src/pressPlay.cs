@@ -51,7 +51,7 @@ private bool fT = true;
 
 			// Fades the camera's music volume to zero over half a second while the next scene
 			// loads.
-			OTTween  tt = new OTTween((object)GameObject.Find("Main Camera").audio, 0.5f, OTEasing.Linear);
+			OTTween  tt = new OTTween(GameObject.Find("Main Camera").audio, 0.5f, OTEasing.Linear);
 			   tt.Tween("volume", 0);
 
 			if(PlayerPrefs.GetInt("First Time",0)!=752)
@@ -87,7 +87,7 @@ private bool fT = true;
 	void fintw (OTTween tween)
 	{
 
-		OTTween  t = new OTTween((object)blurT.renderer.material, 0.5f, OTEasing.Linear);
+		OTTween  t = new OTTween(blurT.renderer.material, 0.5f, OTEasing.Linear);
 			   t.Tween("color",new Color(0f,0f,0f,0.0f));
 
 

@@ -68,17 +68,17 @@ public class press_left : MonoBehaviour {
 				open=true;
 				// Open and close spin the cog by -720 and 720 degrees, so a full toggle leaves it
 				// at its start angle.
-				OTTween t1 = new OTTween((object)cog,0.3f,OTEasing.StrongOut);
+				OTTween t1 = new OTTween(cog,0.3f,OTEasing.StrongOut);
 				t1.Tween("rotation",-720);
-				OTTween t2 = new OTTween((object)sfx,0.3f,OTEasing.StrongOut);
+				OTTween t2 = new OTTween(sfx,0.3f,OTEasing.StrongOut);
 				// The buttons fan out by 100 and 200 units so they never overlap each other when
 				// open.
 				t2.Tween("position",new Vector2(this.sfxX+100,sfx.position.y));
-				OTTween t3 = new OTTween((object)music,0.3f,OTEasing.StrongOut);
+				OTTween t3 = new OTTween(music,0.3f,OTEasing.StrongOut);
 				t3.Tween("position",new Vector2(this.musicX+200,music.position.y));
-				OTTween t4 = new OTTween((object)mail,0.3f,OTEasing.StrongOut);
+				OTTween t4 = new OTTween(mail,0.3f,OTEasing.StrongOut);
 				t4.Tween("position",new Vector2(mail.position.x,mailY+100));
-				OTTween t5 = new OTTween((object)vid,0.3f,OTEasing.StrongOut);
+				OTTween t5 = new OTTween(vid,0.3f,OTEasing.StrongOut);
 				t5.Tween("position",new Vector2(vid.position.x,vidY+200));
 
 			}else
@@ -90,15 +90,15 @@ public class press_left : MonoBehaviour {
 				this.audio.Play();
 
 				open = false;
-				OTTween t1 = new OTTween((object)cog,0.3f,OTEasing.StrongOut);
+				OTTween t1 = new OTTween(cog,0.3f,OTEasing.StrongOut);
 				t1.Tween("rotation",720);
-				OTTween t2 = new OTTween((object)sfx,0.3f,OTEasing.StrongOut);
+				OTTween t2 = new OTTween(sfx,0.3f,OTEasing.StrongOut);
 				t2.Tween("position",new Vector2(this.sfxX,sfx.position.y));
-				OTTween t3 = new OTTween((object)music,0.3f,OTEasing.StrongOut);
+				OTTween t3 = new OTTween(music,0.3f,OTEasing.StrongOut);
 				t3.Tween("position",new Vector2(this.musicX,music.position.y));
-				OTTween t4 = new OTTween((object)mail,0.3f,OTEasing.StrongOut);
+				OTTween t4 = new OTTween(mail,0.3f,OTEasing.StrongOut);
 				t4.Tween("position",new Vector2(mail.position.x,mailY));
-				OTTween t5 = new OTTween((object)vid,0.3f,OTEasing.StrongOut);
+				OTTween t5 = new OTTween(vid,0.3f,OTEasing.StrongOut);
 				t5.Tween("position",new Vector2(vid.position.x,vidY));
 				
 			}

@@ -117,11 +117,11 @@ this.GetComponent<OTSprite>().onInput=OnInput;
 				this.audio.Play();
 				open=true;
 				
-				OTTween t4 = new OTTween((object)gc,0.3f,OTEasing.StrongOut);
+				OTTween t4 = new OTTween(gc,0.3f,OTEasing.StrongOut);
 				t4.Tween("position",new Vector2(gc.position.x,gcY+200));
-				OTTween t5 = new OTTween((object)lb,0.3f,OTEasing.StrongOut);
+				OTTween t5 = new OTTween(lb,0.3f,OTEasing.StrongOut);
 				t5.Tween("position",new Vector2(lb.position.x,lbY+100));
-				OTTween t6 = new OTTween((object)tw,0.3f,OTEasing.StrongOut);
+				OTTween t6 = new OTTween(tw,0.3f,OTEasing.StrongOut);
 				// Opening pushes the share buttons up by 200 and 100 and tw left by 100, the
 				// reverse of the close branch.
 				t6.Tween("position",new Vector2(twX-100,tw.position.y));
@@ -180,11 +180,11 @@ this.GetComponent<OTSprite>().onInput=OnInput;
 					this.audio.Play();
 					open=true;
 					
-					OTTween t4 = new OTTween((object)gc,0.3f,OTEasing.StrongOut);
+					OTTween t4 = new OTTween(gc,0.3f,OTEasing.StrongOut);
 					t4.Tween("position",new Vector2(gc.position.x,gcY+200));
-					OTTween t5 = new OTTween((object)lb,0.3f,OTEasing.StrongOut);
+					OTTween t5 = new OTTween(lb,0.3f,OTEasing.StrongOut);
 					t5.Tween("position",new Vector2(lb.position.x,lbY+100));
-					OTTween t6 = new OTTween((object)tw,0.3f,OTEasing.StrongOut);
+					OTTween t6 = new OTTween(tw,0.3f,OTEasing.StrongOut);
 					t6.Tween("position",new Vector2(twX-100,tw.position.y));
 					
 					
@@ -201,11 +201,11 @@ this.GetComponent<OTSprite>().onInput=OnInput;
 				this.audio.Play();
 				
 				open = false;
-				OTTween t2 = new OTTween((object)tw,0.3f,OTEasing.StrongOut);
+				OTTween t2 = new OTTween(tw,0.3f,OTEasing.StrongOut);
 				t2.Tween("position",new Vector2(this.twX,tw.position.y));
-				OTTween t3 = new OTTween((object)gc,0.3f,OTEasing.StrongOut);
+				OTTween t3 = new OTTween(gc,0.3f,OTEasing.StrongOut);
 				t3.Tween("position",new Vector2(gc.position.x,gcY));
-				OTTween t4 = new OTTween((object)lb,0.3f,OTEasing.StrongOut);
+				OTTween t4 = new OTTween(lb,0.3f,OTEasing.StrongOut);
 				t4.Tween("position",new Vector2(lb.position.x,lbY));
 				
 			}
