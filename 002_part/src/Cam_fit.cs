@@ -12,8 +12,7 @@ public class Cam_fit : MonoBehaviour
 		int CamHeight = -1010;
 		
 		Vector3 position = transform.position;
-		float z = CamHeight;
-		position.z = z;
+		position.z = CamHeight;
 		
 		transform.position = position;
 		

@@ -79,12 +79,9 @@ public class Color_picker : MonoBehaviour
 	/// </summary>
 	public virtual void SelectRed()
 	{
-		GameObject[] array;
-		GameObject[] gameObjects = (array = car);
-		int num = 0;
-		for (int length = array.Length; num < length; num++)
+		foreach (GameObject part in car)
 		{
-			gameObjects[num].GetComponent<Renderer>().material.color = Color.red;
+			part.GetComponent<Renderer>().material.color = Color.red;
 			// The code is written inside the loop, so with no tagged objects the colour is never
 			// saved.
 			PlayerPrefs.SetInt("Car_color", 1);
@@ -93,96 +90,72 @@ public class Color_picker : MonoBehaviour
 
 	public virtual void SelectGreen()
 	{
-		GameObject[] array;
-		GameObject[] gameObjects = (array = car);
-		int num = 0;
-		for (int length = array.Length; num < length; num++)
+		foreach (GameObject part in car)
 		{
-			gameObjects[num].GetComponent<Renderer>().material.color = Color.green;
+			part.GetComponent<Renderer>().material.color = Color.green;
 			PlayerPrefs.SetInt("Car_color", 2);
 		}
 	}
 
 	public virtual void SelectBlue()
 	{
-		GameObject[] array;
-		GameObject[] gameObjects = (array = car);
-		int num = 0;
-		for (int length = array.Length; num < length; num++)
+		foreach (GameObject part in car)
 		{
-			gameObjects[num].GetComponent<Renderer>().material.color = Color.blue;
+			part.GetComponent<Renderer>().material.color = Color.blue;
 			PlayerPrefs.SetInt("Car_color", 3);
 		}
 	}
 
 	public virtual void SelectBlack()
 	{
-		GameObject[] array;
-		GameObject[] gameObjects = (array = car);
-		int num = 0;
-		for (int length = array.Length; num < length; num++)
+		foreach (GameObject part in car)
 		{
-			gameObjects[num].GetComponent<Renderer>().material.color = Color.black;
+			part.GetComponent<Renderer>().material.color = Color.black;
 			PlayerPrefs.SetInt("Car_color", 4);
 		}
 	}
 
 	public virtual void Selectgray()
 	{
-		GameObject[] array;
-		GameObject[] gameObjects = (array = car);
-		int num = 0;
-		for (int length = array.Length; num < length; num++)
+		foreach (GameObject part in car)
 		{
-			gameObjects[num].GetComponent<Renderer>().material.color = Color.gray;
+			part.GetComponent<Renderer>().material.color = Color.gray;
 			PlayerPrefs.SetInt("Car_color", 5);
 		}
 	}
 
 	public virtual void Selectcyan()
 	{
-		GameObject[] array;
-		GameObject[] gameObjects = (array = car);
-		int num = 0;
-		for (int length = array.Length; num < length; num++)
+		foreach (GameObject part in car)
 		{
-			gameObjects[num].GetComponent<Renderer>().material.color = Color.cyan;
+			part.GetComponent<Renderer>().material.color = Color.cyan;
 			PlayerPrefs.SetInt("Car_color", 6);
 		}
 	}
 
 	public virtual void Selectmagenta()
 	{
-		GameObject[] array;
-		GameObject[] gameObjects = (array = car);
-		int num = 0;
-		for (int length = array.Length; num < length; num++)
+		foreach (GameObject part in car)
 		{
-			gameObjects[num].GetComponent<Renderer>().material.color = Color.magenta;
+			part.GetComponent<Renderer>().material.color = Color.magenta;
 			PlayerPrefs.SetInt("Car_color", 7);
 		}
 	}
 
 	public virtual void Selectwhite()
 	{
-		GameObject[] array;
-		GameObject[] gameObjects = (array = car);
-		int num = 0;
-		for (int length = array.Length; num < length; num++)
+		foreach (GameObject part in car)
 		{
-			gameObjects[num].GetComponent<Renderer>().material.color = Color.white;
+			part.GetComponent<Renderer>().material.color = Color.white;
 			PlayerPrefs.SetInt("Car_color", 8);
 		}
 	}
 
 	public virtual void Selectyellow()
 	{
-		GameObject[] array;
-		GameObject[] gameObjects = (array = car);
-		int num = 0;
-		for (int length = array.Length; num < length; num++)
+		foreach (GameObject part in car)
 		{
-			gameObjects[num].GetComponent<Renderer>().material.color = Color.yellow;
+			part.GetComponent<Renderer>().material.color = Color.yellow;
 			PlayerPrefs.SetInt("Car_color", 9);
 		}
 	}

@@ -7,7 +7,7 @@ public class EnterExit : MonoBehaviour
 	public GameObject vehicleCam;
 	public Transform vehicleCameraTarget;
 	public GameObject vehicle;
-	object Player;
+	GameObject Player;
 	public Transform GetOutPosition;
 	public string VehicleControllScript = "ScriptName";
 	private bool opened;
@@ -50,15 +50,15 @@ public class EnterExit : MonoBehaviour
 	{
 		// Throws if vehicleCam has no VehicleCamera component, since the null result is
 		// dereferenced.
-		VehicleCamera cameraScript = ((Component)vehicleCam.transform).GetComponent("VehicleCamera") as VehicleCamera;
+		VehicleCamera cameraScript = vehicleCam.transform.GetComponent("VehicleCamera") as VehicleCamera;
 		cameraScript.target = vehicleCameraTarget;
 	}
 	//When exiting
 	public void GetOut()
 	{
-		Transform player = ((GameObject)Player).transform;
+		Transform player = Player.transform;
 		player.position = GetOutPosition.position;
-		VehicleCamera cameraScript = ((Component)vehicleCam.transform).GetComponent("VehicleCamera") as VehicleCamera;
+		VehicleCamera cameraScript = vehicleCam.transform.GetComponent("VehicleCamera") as VehicleCamera;
 		cameraScript.target = player;
 	}
 

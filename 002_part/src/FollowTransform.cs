@@ -28,7 +28,7 @@ public class FollowTransform : MonoBehaviour
 		// targetTransform must be assigned, or this throws every frame. The direction is copied
 		// only when faceForward is set.
 		thisTransform.position = targetTransform.position;
-		if ((faceForward)) {
+		if (faceForward) {
 			thisTransform.forward = targetTransform.forward;
 		}
 		

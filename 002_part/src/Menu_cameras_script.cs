@@ -28,13 +28,13 @@ public class Menu_cameras_script : MonoBehaviour
 	{
 		// A fixed factor of 0.1 per frame closes a tenth of the remaining gap each frame, so the
 		// speed of the move depends on frame rate.
-		base.transform.position = Vector3.Lerp(base.transform.position, currentMount.position, SpeedFactor);
-		base.transform.rotation = Quaternion.Slerp(base.transform.rotation, currentMount.rotation, SpeedFactor);
+		transform.position = Vector3.Lerp(transform.position, currentMount.position, SpeedFactor);
+		transform.rotation = Quaternion.Slerp(transform.rotation, currentMount.rotation, SpeedFactor);
 	}
 
 	public virtual void Sound_Off()
 	{
-		GetComponent<AudioSource>().volume = (float)0;
+		GetComponent<AudioSource>().volume = 0;
 	}
 
 	public virtual void SetMount(Transform newMount)

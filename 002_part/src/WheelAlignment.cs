@@ -29,14 +29,14 @@ public class WheelAlignment : MonoBehaviour
 		if (Physics.Raycast(position, -CorrespondingCollider.transform.up, out hitInfo, CorrespondingCollider.suspensionDistance + CorrespondingCollider.radius))
 		{
 			// Lifts the hit point by one radius so the tyre surface rests on the ground.
-			base.transform.position = hitInfo.point + CorrespondingCollider.transform.up * CorrespondingCollider.radius;
+			transform.position = hitInfo.point + CorrespondingCollider.transform.up * CorrespondingCollider.radius;
 		}
 		else
 		{
 			// With no ground hit, the wheel hangs at full suspension extension.
-			base.transform.position = position - CorrespondingCollider.transform.up * CorrespondingCollider.suspensionDistance;
+			transform.position = position - CorrespondingCollider.transform.up * CorrespondingCollider.suspensionDistance;
 		}
-		base.transform.rotation = CorrespondingCollider.transform.rotation * Quaternion.Euler(RotationValue, CorrespondingCollider.steerAngle, (float)0);
+		transform.rotation = CorrespondingCollider.transform.rotation * Quaternion.Euler(RotationValue, CorrespondingCollider.steerAngle, 0);
 		// rpm times 6 gives degrees per second, since one revolution per minute is 360/60 degrees
 		// each second.
 		RotationValue += CorrespondingCollider.rpm * 6 * Time.deltaTime;
@@ -44,7 +44,7 @@ public class WheelAlignment : MonoBehaviour
 		CorrespondingCollider.GetGroundHit(out hit);
 		// A slip outside plus or minus 10 spawns SlipPrefab at the contact point each frame, and
 		// only when one is assigned.
-		if (!(Mathf.Abs(hit.sidewaysSlip) <= 10) && (bool)SlipPrefab)
+		if (!(Mathf.Abs(hit.sidewaysSlip) <= 10) && SlipPrefab)
 		{
 			UnityEngine.Object.Instantiate(SlipPrefab, hit.point, Quaternion.identity);
 		}

@@ -45,10 +45,6 @@ public class WheelAlignment2 : MonoBehaviour
 		// One hit is reused by all four raycasts. Each out call overwrites it.
 		RaycastHit hit;
 		
-		if ((cashText == null)) {
-			hit = new RaycastHit ();
-		}
-		
 		
 		
 		
@@ -75,27 +71,26 @@ public class WheelAlignment2 : MonoBehaviour
 		
 		
 		WheelHit wheel1;
-		wheel1 = default(WheelHit);
 		
 		Wheel_FL.GetGroundHit (out wheel1);
 		
 		// Smoke spawns every frame that sideways slip exceeds 5, so one puff per frame per
 		// slipping wheel.
-		if ((Mathf.Abs (wheel1.sidewaysSlip) > 5)) {
+		if (Mathf.Abs (wheel1.sidewaysSlip) > 5) {
 			
 			
 			
-			if ((bool) SkidSmoke) {
+			if (SkidSmoke) {
 				Instantiate (SkidSmoke, wheel1.point, Quaternion.identity);
 				
 				// Only the front-left wheel pays, and only at normal time scale, so slow motion or
 				// pause earns nothing. 5 per frame is 300 per second at 60 fps.
-				if ((Time.timeScale == 1)) {
+				if (Time.timeScale == 1) {
 					PlayerPrefs.SetInt ("CashText", (PlayerPrefs.GetInt ("CashText") + 5));
 					PlayerPrefs.SetInt ("CurrentCashText", (PlayerPrefs.GetInt ("CurrentCashText") + 5));
 					
 					// The label shows only this run's cash, not the lifetime total.
-					cashText.text = string.Empty + (int)PlayerPrefs.GetInt ("CurrentCashText") + " ";
+					cashText.text = string.Empty + PlayerPrefs.GetInt ("CurrentCashText") + " ";
 					
 					
 				}
@@ -120,14 +115,13 @@ public class WheelAlignment2 : MonoBehaviour
 		
 		
 		WheelHit wheel2;
-		wheel2 = default(WheelHit);
 		
 		Wheel_FR.GetGroundHit (out wheel2);
 		
-		if ((Mathf.Abs (wheel2.sidewaysSlip) > 5)) {
+		if (Mathf.Abs (wheel2.sidewaysSlip) > 5) {
 			
 			
-			if ((bool) SkidSmoke) {
+			if (SkidSmoke) {
 				Instantiate (SkidSmoke, wheel2.point, Quaternion.identity);
 				
 				
@@ -149,15 +143,14 @@ public class WheelAlignment2 : MonoBehaviour
 		
 		
 		WheelHit wheel3;
-		wheel3 = default(WheelHit);
 		
 		Wheel_RL.GetGroundHit (out wheel3);
 		
-		if ((Mathf.Abs (wheel3.sidewaysSlip) > 5)) {
+		if (Mathf.Abs (wheel3.sidewaysSlip) > 5) {
 			
 			
 			
-			if ((bool) SkidSmoke) {
+			if (SkidSmoke) {
 				Instantiate (SkidSmoke, wheel3.point, Quaternion.identity);
 				
 				
@@ -176,15 +169,14 @@ public class WheelAlignment2 : MonoBehaviour
 		
 		
 		WheelHit wheel4;
-		wheel4 = default(WheelHit);
 		
 		Wheel_RR.GetGroundHit (out wheel4);
 		
-		if ((Mathf.Abs (wheel4.sidewaysSlip) > 5)) {
+		if (Mathf.Abs (wheel4.sidewaysSlip) > 5) {
 			
 			
 			
-			if ((bool) SkidSmoke) {
+			if (SkidSmoke) {
 				Instantiate (SkidSmoke, wheel4.point, Quaternion.identity);
 				
 			}
@@ -204,7 +196,7 @@ public class WheelAlignment2 : MonoBehaviour
 	{
 		
 		
-		if ((car.Speed >= 180)) {
+		if (car.Speed >= 180) {
 			
 		}
 		

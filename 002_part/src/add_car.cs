@@ -39,18 +39,18 @@ public class add_car : MonoBehaviour
 		
 		
 		
-		if ((CarPref == null)) {
+		if (CarPref == null) {
 			
 			
 			
 			// Selection 1 spawns ford_thunderbird and 2 spawns aston_martin. Any other value
 			// spawns nothing.
-			if ((UserSelection == 1)) {
+			if (UserSelection == 1) {
 				
 				
 				Instantiate (Resources.Load ("ford_thunderbird"), node1.transform.position, node1.transform.rotation);
 				
-			} else if ((UserSelection == 2)) {
+			} else if (UserSelection == 2) {
 				
 				
 				

@@ -13,7 +13,7 @@ public class color_picker_splash : MonoBehaviour
 		level_to_be_loaded = PlayerPrefs.GetInt ("Color_picker");
 		
 		// A saved 0, which is also what an unset key returns, falls back to scene 2.
-		if ((level_to_be_loaded == 0)) {
+		if (level_to_be_loaded == 0) {
 			
 			Application.LoadLevel (2);
 			

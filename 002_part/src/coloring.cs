@@ -24,7 +24,7 @@ public class coloring : MonoBehaviour
 		// yellow (0–8 here). An unset key, or any other value, gives black.
 		int colorIndex = PlayerPrefs.GetInt ("Car_color") - 1;
 		
-		if ((colorIndex == 0)) {
+		if (colorIndex == 0) {
 			
 			foreach (GameObject part in car) {
 				
@@ -33,7 +33,7 @@ public class coloring : MonoBehaviour
 				
 			}
 			
-		} else if ((colorIndex == 1)) {
+		} else if (colorIndex == 1) {
 			
 			foreach (GameObject part in car) {
 				
@@ -43,7 +43,7 @@ public class coloring : MonoBehaviour
 				
 			}
 			
-		} else if ((colorIndex == 2)) {
+		} else if (colorIndex == 2) {
 			
 			foreach (GameObject part in car) {
 				
@@ -51,7 +51,7 @@ public class coloring : MonoBehaviour
 				
 			}
 			
-		} else if ((colorIndex == 3)) {
+		} else if (colorIndex == 3) {
 			
 			foreach (GameObject part in car) {
 				
@@ -59,7 +59,7 @@ public class coloring : MonoBehaviour
 				
 			}
 			
-		} else if ((colorIndex == 4)) {
+		} else if (colorIndex == 4) {
 			
 			foreach (GameObject part in car) {
 				
@@ -67,7 +67,7 @@ public class coloring : MonoBehaviour
 				
 			}
 			
-		} else if ((colorIndex == 5)) {
+		} else if (colorIndex == 5) {
 			
 			foreach (GameObject part in car) {
 				
@@ -75,7 +75,7 @@ public class coloring : MonoBehaviour
 				
 			}
 			
-		} else if ((colorIndex == 6)) {
+		} else if (colorIndex == 6) {
 			
 			foreach (GameObject part in car) {
 				
@@ -83,7 +83,7 @@ public class coloring : MonoBehaviour
 				
 			}
 			
-		} else if ((colorIndex == 7)) {
+		} else if (colorIndex == 7) {
 			
 			foreach (GameObject part in car) {
 				
@@ -91,7 +91,7 @@ public class coloring : MonoBehaviour
 				
 			}
 			
-		} else if ((colorIndex == 8)) {
+		} else if (colorIndex == 8) {
 			
 			foreach (GameObject part in car) {
 				

@@ -11,9 +11,7 @@ public class exit_menu : MonoBehaviour
 
 	public void Update ()
 	{
-		var isTrue = true;
-
-		if (quit == isTrue) {
+		if (quit) {
 			Application.Quit ();
 		}
 	}

@@ -10,7 +10,7 @@ public class generate_slaloms : MonoBehaviour
 	{
 		
 		// The prefab spawns at node1 only when "Slaloms" is positive. An unset key reads 0.
-		if (((int)PlayerPrefs.GetInt ("Slaloms") > 0)) {
+		if (PlayerPrefs.GetInt ("Slaloms") > 0) {
 			
 			Instantiate (Resources.Load ("Slaloms"), node1.transform.position, node1.transform.rotation);
 			

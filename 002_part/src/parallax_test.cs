@@ -25,7 +25,7 @@ public class parallax_test : MonoBehaviour
 		
 		// Where height/width is below 0.65, in scenes named "NELevel_2_…", every layer except
 		// "Sky" is shifted by 200.
-		if (((float)Screen.height / (1f * Screen.width) < 0.65f) && (Application.loadedLevelName.StartsWith ("NELevel_2_")) && (name != "Sky")) {
+		if ((Screen.height / (1f * Screen.width) < 0.65f) && (Application.loadedLevelName.StartsWith ("NELevel_2_")) && (name != "Sky")) {
 			
 			inc = 200;
 			
@@ -43,14 +43,13 @@ public class parallax_test : MonoBehaviour
 		
 		// x = inc − cameraX·speedX + originX. With the camera at 100, speedX 0.5, originX 10 and
 		// inc 0, x is −40.
-		float b = (inc - mainCamera.transform.position.x * speedX + originX);
+		float x = inc - mainCamera.transform.position.x * speedX + originX;
 		
 		
 		
 		
 		
 		Vector3 position = transform.position;
-		float x = b;
 		position.x = x;
 		
 		

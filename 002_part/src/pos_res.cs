@@ -18,14 +18,13 @@ public class pos_res : MonoBehaviour
 	{
 		
 		
-		bool f = true;
 		
 		initX = transform.position.x;
 		initY = transform.position.y;
 		initsX = transform.localScale.x;
 		initsY = transform.localScale.y;
 		
-		if ((back == f)) {
+		if (back) {
 			
 			initX -= 200;
 			
@@ -48,12 +47,11 @@ public class pos_res : MonoBehaviour
 	public virtual void Update ()
 	{
 		
-		bool c = true;
 		
 		
 		
 		
-		if ((back == c)) {
+		if (back) {
 			
 			
 			
